@@ -60,7 +60,7 @@ namespace PelvaNex.Selralia.Framework
                 new PluginManager(false);
 
                 //set the application exit event
-                PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(ExitApplicationHandler), new PluginEvent(StandardPluginEvents.ApplicationExit));
+                PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(ExitApplicationHandler), new PluginEvent(StandardPluginEvents.ExitApplication));
 
                 //instatiate the selralia session so that its ready to go pretty much from the start.
                 SelraliaSession ps = new SelraliaSession();

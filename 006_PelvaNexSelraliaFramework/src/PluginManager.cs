@@ -299,7 +299,7 @@ namespace PelvaNex.Selralia.Framework
             // the target and the method.
             UnregisterPlugin(new PluginEventHandlerDelegate(TestEventHandler), testEvent);
             Assert.IsEqual<int>(CountRegisteredPlugins(), 0);
-            return new UnitTestResult("Framework.ExceptionManager", "Test", true, "Test Passes!");
+            return new UnitTestResult("Framework.PluginManager", "Test", true, "Test Passes!");
         }
 
         public static PluginEventResult TestEventHandler(PluginEventArgument? arg)

@@ -444,7 +444,7 @@ namespace PelvaNex.Selralia.Workshop.Analyse
                             // The payload is exactly one part, a null block array and an empty
                             // name. Receivers of ExportToNewWindow see these three slots in this
                             // order.
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.ExportToNewWindow, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>(exportableParts, exportableBlocks, ""))));
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.CreateNewSelraliaWindow, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>(exportableParts, exportableBlocks, ""))));
                         }
                         else
                         {

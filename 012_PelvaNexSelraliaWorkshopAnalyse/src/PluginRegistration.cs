@@ -46,7 +46,7 @@ namespace PelvaNex.Selralia.Workshop.Analyse
               
                 // Menu entries are created at start-up; the click handlers below are bound by
                 // event name, so each string must match the name used in CreateMenuStripItems.
-                PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(CreateMenuStripItems), new PluginEvent(StandardPluginEvents.StartUp));
+                PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(CreateMenuStripItems), new PluginEvent(StandardPluginEvents.GUIExtension_AddMenuExtensions));
                 
                 PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(AnalysePartMenuItem_Click), new PluginEvent("AnalysePartMenuItem_Click"));
 

@@ -500,12 +500,12 @@ namespace PelvaNex.Selralia.Workshop.BodyCreation
                     else
                     {
                         // Passes the body type string along with the parts for the new display.
-                        PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.CreateNewDisplayAndAddParts, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>(m_BodyArray, null, m_BodyType))));
+                        PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.CreateNewSelraliaWindow, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>(m_BodyArray, null, m_BodyType))));
                     }
                 }
                 else
                 {
-                    PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.CreateNewDisplayAndAddParts, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>(m_BodyArray, null, m_BodyType))));
+                    PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.CreateNewSelraliaWindow, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>(m_BodyArray, null, m_BodyType))));
                 }
             }
             catch (Exception ex)

@@ -47,7 +47,7 @@ namespace PelvaNex.Selralia.Workshop.BodyCreation
             {
                 // The menu item is added only once loading is complete. Its event name must match
                 // the one passed in the MenuStripItemStruct.
-                PluginManager.RegisterPlugin(BodyCreationStripItems, new PluginEvent(StandardPluginEvents.LoadComplete));
+                PluginManager.RegisterPlugin(BodyCreationStripItems, new PluginEvent(StandardPluginEvents.GUIExtension_AddMenuExtensions));
                 PluginManager.RegisterPlugin(BodyCreationMenuItem_Click, new PluginEvent("BodyCreationMenuItem_Click"));
                 // The "SetExistingWindow" name must match the event string sent by CreationCtrl.
                 PluginManager.RegisterPlugin(SetExistingWindow, new PluginEvent("SetExistingWindow"));

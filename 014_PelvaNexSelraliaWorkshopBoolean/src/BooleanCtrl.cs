@@ -659,7 +659,7 @@ namespace PelvaNex.Selralia.Workshop.Boolean
                 PART_t[] results = ApplyBoolean();
 
                 PluginEventResult[] windowCreationResults = PluginManager.SendSynchronousEvent(
-                new PluginEvent(StandardPluginEvents.CreateWindow, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>
+                new PluginEvent(StandardPluginEvents.CreateNewSelraliaWindow, new PluginEventArgument(new Triple<PART_t[], ENTITY_t[], string>
                 (results, null, "Results"))));
 
                 //If the window didn't open throw an exception

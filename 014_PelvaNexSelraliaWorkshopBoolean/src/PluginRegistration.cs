@@ -16,7 +16,7 @@ namespace PelvaNex.Selralia.Workshop.Boolean
             try
             {
                 //Used to setup the main menu item in the drop down application menu
-                PelvaNex.Selralia.Framework.PluginManager.RegisterPlugin(new PelvaNex.Selralia.Framework.Plugins.PluginEventHandlerDelegate(CreateMenuStripItems), new PelvaNex.Selralia.Framework.Plugins.PluginEvent(PelvaNex.Selralia.Framework.Plugins.StandardPluginEvents.InformationRequested__CALL_ONLY_ONCE__));
+                PelvaNex.Selralia.Framework.PluginManager.RegisterPlugin(new PelvaNex.Selralia.Framework.Plugins.PluginEventHandlerDelegate(CreateMenuStripItems), new PelvaNex.Selralia.Framework.Plugins.PluginEvent(PelvaNex.Selralia.Framework.Plugins.StandardPluginEvents.GUIExtension_AddMenuExtensions));
                 
                 //Used to add "normal" menu items with no dropdown items.
                 PelvaNex.Selralia.Framework.PluginManager.RegisterPlugin(new PelvaNex.Selralia.Framework.Plugins.PluginEventHandlerDelegate(BooleanPluginMenuItem_Click), new PelvaNex.Selralia.Framework.Plugins.PluginEvent("BooleanPluginMenuItem_Click"));

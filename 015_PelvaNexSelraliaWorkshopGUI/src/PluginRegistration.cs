@@ -55,13 +55,13 @@ namespace PelvaNex.Selralia.Workshop.GUI
 			{
 				//Register the plugins that are provided by the workshop GUI component.
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(CreateMainGUI),
-					new PluginEvent(StandardPluginEvents.SelraliaWorkshopInitialized));
+					new PluginEvent(StandardPluginEvents.ApplicationStartup));
 
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(CreateNewWindow),
 					new PluginEvent(StandardPluginEvents.CreateNewSelraliaWindow));
 
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(CommandLineArgument),
-					new PluginEvent(StandardPluginEvents.CommandLineArgument));
+					new PluginEvent(StandardPluginEvents.ApplicationCommandLineArgumentProcessing));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(ExecuteCommandLineArguments),
 					new PluginEvent("ExecuteCommandLineArguments"));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(AddControlToGUISideBar),
@@ -101,9 +101,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(RedrawView),
 					new PluginEvent("RedrawView"));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(SelectEntity),
-					new PluginEvent(StandardPluginEvents.SelectEntityInGUIWindow));
+					new PluginEvent(StandardPluginEvents.SelectEntity));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(SelectEntities),
-					new PluginEvent(StandardPluginEvents.SelectEntitiesInGUIWindow));
+					new PluginEvent(StandardPluginEvents.SelectEntities));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(SelectEntitiesWithNoSelectionCheck),
 					new PluginEvent("SelectEntitiesWithNoSelectionCheck"));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(MakeIndicatorPoints),
@@ -115,9 +115,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(SetStatusBarText),
 					new PluginEvent("SetStatusBarText"));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(UnselectEntity),
-					new PluginEvent(StandardPluginEvents.UnselectEntityInGUIWindow));
+					new PluginEvent(StandardPluginEvents.UnselectEntity));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(UnselectEntities),
-					new PluginEvent(StandardPluginEvents.UnselectEntitiesInGUIWindow));
+					new PluginEvent(StandardPluginEvents.UnselectEntities));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(UnselectEntityFromAllWindows),
 					new PluginEvent("UnselectEntityFromAllWindows"));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(UnselectEntitiesFromAllWindows),

@@ -532,7 +532,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                         m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                         //Send an event to tell any application-specific classes that something has been picked
-                        PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                        PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                 new PluginEventArgument((ENTITY_t)m_Parts[i], typeof(ENTITY_t))));
                     }
 
@@ -564,7 +564,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                             //Send an event to tell any application-specific classes that something has been picked
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                     new PluginEventArgument((ENTITY_t)bodyFaces[j], typeof(ENTITY_t))));
                         }
                     }
@@ -579,7 +579,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                             //Send an event to tell any application-specific classes that something has been picked
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                     new PluginEventArgument((ENTITY_t)bodyEdges[j], typeof(ENTITY_t))));
                         }
                     }
@@ -594,7 +594,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                             //Send an event to tell any application-specific classes that something has been picked
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                     new PluginEventArgument((ENTITY_t)bodyVertices[j], typeof(ENTITY_t))));
                         }
                     }
@@ -609,7 +609,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                             //Send an event to tell any application-specific classes that something has been picked
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                     new PluginEventArgument((ENTITY_t)bodySurfaces[j], typeof(ENTITY_t))));
                         }
                     }
@@ -624,7 +624,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                             //Send an event to tell any application-specific classes that something has been picked
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                     new PluginEventArgument((ENTITY_t)bodyCurves[j], typeof(ENTITY_t))));
                         }
                     }
@@ -639,7 +639,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             m_PickedEntityTransforms.Add((TRANSF_t)ENTITY_t.@null);
 
                             //Send an event to tell any application-specific classes that something has been picked
-                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.PickPerformed,
+                            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected,
                                     new PluginEventArgument((ENTITY_t)bodyPoints[j], typeof(ENTITY_t))));
                         }
                     }

@@ -41,7 +41,7 @@ namespace PelvaNex.Selralia.Workshop.Settings
             {
                 // Startup initialisation is bound to the standard startup event. The other
                 // handlers answer named events that callers raise by string.
-                PluginManager.RegisterPlugin(InitialiseWorkshop, new PluginEvent(StandardPluginEvents.Startup));
+                PluginManager.RegisterPlugin(InitialiseWorkshop, new PluginEvent(StandardPluginEvents.StartFrameworkInitializationComponents));
                 PluginManager.RegisterPlugin(GetWorkshopSetting, new PluginEvent("GetWorkshopSetting"));
                 PluginManager.RegisterPlugin(SetWorkshopSetting, new PluginEvent("SetWorkshopSetting"));
                 PluginManager.RegisterPlugin(RegisterFileAssociations, new PluginEvent("RegisterFileAssociations"));

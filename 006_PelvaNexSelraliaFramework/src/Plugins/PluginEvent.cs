@@ -69,21 +69,34 @@ namespace PelvaNex.Selralia.Framework.Plugins
 
     public enum StandardPluginEvents
     {
+        ApplicationCommandLineArgumentProcessing,
+        ApplicationStartup,
         CommandLineArgument,
         CreateGUI,
         CreateMenuStripItems,
+        CreateNewSelraliaWindow,
         CreateNewWindow,
         CreateOptionsControlItems,
         CreateToolStripItems,
         EntitySelected,
         EntityUnselected,
         ExitApplication,
+        GUIExtension_AddMenuExtensions,
+        GUIExtension_AddToolbarExtensions,
+        GUIExtension_Closing,
+        GUIExtension_EntityClicked,
+        GUIExtension_EntityDoubleClicked,
         InitialiseApplication,
+        MakeIndicatorPoints,
         PreGUICreationActions,
         SelectEntity,
         SelectEntities,
+        ShowOptionsDialog,
+        StartFrameworkInitializationComponents,
+        StopFrameworkInitializationComponents,
         UnselectEntity,
         UnselectEntities,
-        UnitTest
+        UnitTest,
+        ZoomToEntity
     };
 }
