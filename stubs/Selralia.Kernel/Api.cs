@@ -13,7 +13,7 @@ public enum boolean_result_t { nothing }
 public unsafe struct boolean_r_t { public boolean_result_t result; public int n_bodies; public BODY_t* bodies; }
 public enum check_returns_t { PK_BODY_check_returns_faults_and_orthogonal }
 public enum check_state_t { check2_assembly_bad, check2_bcurve_knot, check2_bulletin_board_corrupt, check2_ki_list_corrupt, check2_orphan, check2_partition_bad, check2_partition_single, check2_session_bad, check2_surface_knot_in_u, check2_surface_knot_in_v, check2_topology_invalid_box, check2_transf_bad, check_G1_or_G1_fault, check_attdef_name_untidy, check_attrib_string_untidy, check_body_region, check_corrupt, check_edge_on_face_surface, check_edge_order_loop_fin, check_face_fault, check_face_loop, check_failed, check_geom_corrupt, check_geometry_degenerate, check_inside_out, check_invalid_id, check_items_match, check_loop_direction, check_order_loop_fin, check_order_loop_fin_singular, check_order_nmf_face_face, check_outside_size_box, check_parcur_off_edge, check_parcur_off_edge_curve, check_position_off_fin_curve, check_position_off_geometry, check_position_on_edge, check_redundant_face, check_ring_edge_curve, check_ring_edge_geometry, check_same_sense_curve, check_same_sense_geometry, check_self_int_face, check_self_int_geometry, check_shell_alone_fault, check_shell_region, check_sibs_of_edge_same_vertex, check_singularity, check_state_null, check_topol_off, check_topology_fault, check_topology_missing_geometry, check_vertex_on_face_surface, check_wireframe_edge_on_face_surface, /* values behind check_fault_bits_t: */ fault_bit_0 = 1000, fault_bit_1 = 1001, fault_bit_2 = 1002, fault_bit_3 = 1003, fault_bit_4 = 1004, fault_bit_5 = 1005, fault_bit_6 = 1006, fault_bit_7 = 1007, fault_bit_8 = 1008, fault_bit_9 = 1009 }
-public static class check_fault_bits_t { public const check_state_t PK_CHECK_fault_corrupt_data_1 = check_state_t.fault_bit_0; public const check_state_t PK_CHECK_fault_corrupt_data_2 = check_state_t.fault_bit_1; public const check_state_t PK_CHECK_fault_data_no_domain = check_state_t.fault_bit_2; public const check_state_t PK_CHECK_fault_embedded_geom_bad_1 = check_state_t.fault_bit_3; public const check_state_t PK_CHECK_fault_embedded_geom_bad_2 = check_state_t.fault_bit_4; public const check_state_t PK_CHECK_fault_on_corrupt_data = check_state_t.fault_bit_5; public const check_state_t PK_CHECK_fault_orth_non_manifold = check_state_t.fault_bit_6; public const check_state_t PK_CHECK_fault_self_int = check_state_t.fault_bit_7; public const check_state_t PK_CHECK_fault_self_int_1 = check_state_t.fault_bit_8; public const check_state_t PK_CHECK_fault_self_int_2 = check_state_t.fault_bit_9; }
+public static partial class check_fault_bits_t { public const check_state_t PK_CHECK_fault_corrupt_data_1 = check_state_t.fault_bit_0; public const check_state_t PK_CHECK_fault_corrupt_data_2 = check_state_t.fault_bit_1; public const check_state_t PK_CHECK_fault_data_no_domain = check_state_t.fault_bit_2; public const check_state_t PK_CHECK_fault_embedded_geom_bad_1 = check_state_t.fault_bit_3; public const check_state_t PK_CHECK_fault_embedded_geom_bad_2 = check_state_t.fault_bit_4; public const check_state_t PK_CHECK_fault_on_corrupt_data = check_state_t.fault_bit_5; public const check_state_t PK_CHECK_fault_orth_non_manifold = check_state_t.fault_bit_6; public const check_state_t PK_CHECK_fault_self_int = check_state_t.fault_bit_7; public const check_state_t PK_CHECK_fault_self_int_1 = check_state_t.fault_bit_8; public const check_state_t PK_CHECK_fault_self_int_2 = check_state_t.fault_bit_9; }
 public struct check_fault_t { public check_state_t state; public ENTITY_t entity_1; public ENTITY_t entity_2; public VECTOR_t position; }
 public enum transmit_format_t { PK_transmit_format_text, PK_transmit_format_binary }
 public enum facet_go_normals_t { yes_c = 1 }
@@ -37,7 +37,7 @@ public struct facet_control_t {
 public struct facet_go_option_t { public facet_go_normals_t go_normals; public facet_go_interleaved_t go_interleaved; }
 public struct facet_choice_t { public LOGICAL_t facet_fin, fin_data, data_point_idx, data_normal_idx, point_vec, normal_vec, facet_face, fin_edge; public facet_smp_t smp; }
 
-public static class ENTITY {
+public static partial class ENTITY {
   public unsafe struct ask_description_o_t { public ask_description_o_t(bool d) {} }
   public static unsafe code_t ask_class(ENTITY_t e, CLASS_t* c) => throw null;
   public static unsafe code_t ask_identifier(ENTITY_t e, int* id) => throw null;
@@ -50,7 +50,7 @@ public static class ENTITY {
   public static unsafe code_t copy(ENTITY_t e, ENTITY_t* c) => throw null;
   public static unsafe code_t delete(int n, ENTITY_t* e) => throw null;
 }
-public static class BODY {
+public static partial class BODY {
   public enum type_t { solid, sheet, wire, general, empty, acorn, point, ucurve, usurface,
      SOLID = solid, SHEET = sheet, WIRE = wire, GENERAL = general, PK_BODY_type_empty_c = empty, PK_BODY_type_wire_c = wire, PK_BODY_type_acorn_c = acorn }
   public static readonly int check_extra_faults_all = 0;
@@ -74,7 +74,7 @@ public static class BODY {
   public static unsafe code_t transform_2(BODY_t b, TRANSF_t t, double tol, transform_o_t* o, TOPOL.track_r_t* tr, TOPOL.local_r_t* l) => throw null;
   public static unsafe code_t pick_topols(int n, PART_t* parts, TRANSF_t* transfs, AXIS1_sf_t* ray, pick_topols_o_t* o, pick_topols_r_t* r) => throw null;
 }
-public static class TOPOL {
+public static partial class TOPOL {
   public struct eval_mass_props_o_t { public mass_bound_t bound; public mass_t mass; public LOGICAL_t use_facets; public double facet_tol; public mass_periphery_t periphery; public eval_mass_props_o_t(bool d) { this = default; } }
   public struct track_r_t { }
   public struct local_r_t { public int status; }
@@ -102,7 +102,7 @@ public static class TOPOL {
   public static unsafe code_t facet_2_r_f(facet_2_r_t* r) => throw null;
   public static unsafe code_t track_r_f(track_r_t* r) => throw null;
 }
-public static class SESSION {
+public static partial class SESSION {
   public struct start_o_t { public start_o_t(bool d) {} }
   public struct smp_o_t { public thread_t thread_format; public int n_threads; public smp_o_t(bool d) { thread_format = 0; n_threads = 0; } }
   public struct kernel_version_t { }
@@ -117,14 +117,14 @@ public static class SESSION {
   public static code_t set_general_topology(LOGICAL_t l) => throw null;
   public static code_t set_journalling(LOGICAL_t l) => throw null;
 }
-public static class MEMORY {
+public static partial class MEMORY {
   public unsafe delegate void* alloc_f_t(uint n);
   public unsafe delegate void free_f_t(void* p);
   public struct frustrum_t { public alloc_f_t alloc_fn; public free_f_t free_fn; }
   public static code_t register_callbacks(frustrum_t f) => throw null;
   public static unsafe code_t free(void* p) => throw null;
 }
-public static class DELTA {
+public static partial class DELTA {
   public delegate code_t open_for_read_f_t(DELTA_t key);
   public unsafe delegate code_t open_for_write_f_t(PMARK_t pmark, DELTA_t* key);
   public unsafe delegate code_t read_f_t(DELTA_t key, uint n, byte* bytes);
@@ -135,30 +135,30 @@ public static class DELTA {
   public static code_t register_callbacks(frustrum_t f) => throw null;
 }
 public struct DELTA_t { public uint Value; public static explicit operator DELTA_t(uint v) => new DELTA_t{Value=v}; }
-public static class FSTART { public unsafe delegate void f_t(int* ifail); }
-public static class FSTOP { public unsafe delegate void f_t(int* ifail); }
-public static class FABORT { public unsafe delegate void f_t(int* ifail); }
-public static class FMALLO { public unsafe delegate void f_t(int* n, byte** mem, int* ifail); }
-public static class FMFREE { public unsafe delegate void f_t(int* n, byte** mem, int* ifail); }
-public static class FFOPRD { public unsafe delegate void f_t(int* guise, int* format, byte* name, int* namlen, int* skiphd, int* strid, int* ifail); }
-public static class UCOPRD { public unsafe delegate int f_t(int guise, int format, UCHAR_t* name, LOGICAL_t skiphd, int* strid); }
-public static class FFREAD { public unsafe delegate void f_t(int* guise, int* strid, int* nmax, byte* buffer, int* nactual, int* ifail); }
-public static class FFOPWR { public unsafe delegate void f_t(int* guise, int* format, byte* name, int* namlen, byte* pd2hdr, int* pd2len, int* strid, int* ifail); }
-public static class UCOPWR { public unsafe delegate int f_t(int guise, int format, UCHAR_t* name, byte* pd2hdr, int* strid); }
-public static class FFWRIT { public unsafe delegate void f_t(int* guise, int* strid, int* nchars, byte* buffer, int* ifail); }
-public static class FFCLOS { public unsafe delegate void f_t(int* guise, int* strid, int* action, int* ifail); }
-public static class GOOPSG { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
-public static class GOCLSG { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
-public static class GOSGMT { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
-public static class ASSEMBLY {
+public static partial class FSTART { public unsafe delegate void f_t(int* ifail); }
+public static partial class FSTOP { public unsafe delegate void f_t(int* ifail); }
+public static partial class FABORT { public unsafe delegate void f_t(int* ifail); }
+public static partial class FMALLO { public unsafe delegate void f_t(int* n, byte** mem, int* ifail); }
+public static partial class FMFREE { public unsafe delegate void f_t(int* n, byte** mem, int* ifail); }
+public static partial class FFOPRD { public unsafe delegate void f_t(int* guise, int* format, byte* name, int* namlen, int* skiphd, int* strid, int* ifail); }
+public static partial class UCOPRD { public unsafe delegate int f_t(int guise, int format, UCHAR_t* name, LOGICAL_t skiphd, int* strid); }
+public static partial class FFREAD { public unsafe delegate void f_t(int* guise, int* strid, int* nmax, byte* buffer, int* nactual, int* ifail); }
+public static partial class FFOPWR { public unsafe delegate void f_t(int* guise, int* format, byte* name, int* namlen, byte* pd2hdr, int* pd2len, int* strid, int* ifail); }
+public static partial class UCOPWR { public unsafe delegate int f_t(int guise, int format, UCHAR_t* name, byte* pd2hdr, int* strid); }
+public static partial class FFWRIT { public unsafe delegate void f_t(int* guise, int* strid, int* nchars, byte* buffer, int* ifail); }
+public static partial class FFCLOS { public unsafe delegate void f_t(int* guise, int* strid, int* action, int* ifail); }
+public static partial class GOOPSG { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
+public static partial class GOCLSG { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
+public static partial class GOSGMT { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
+public static partial class ASSEMBLY {
   public static unsafe code_t ask_instances(ASSEMBLY_t a, int* n, INSTANCE_t** i) => throw null;
   public static unsafe code_t ask_parts(ASSEMBLY_t a, int* n, PART_t** p) => throw null;
   public static unsafe code_t ask_parts_transfs(ASSEMBLY_t a, int* n, PART_t** p, TRANSF_t** t) => throw null;
   public static unsafe code_t make_level_assembly(ASSEMBLY_t a, ASSEMBLY_t* l) => throw null;
   public static code_t transform(ASSEMBLY_t a, TRANSF_t t) => throw null;
 }
-public static class INSTANCE { public static unsafe code_t ask(INSTANCE_t i, INSTANCE_sf_t* sf) => throw null; }
-public static class PART {
+public static partial class INSTANCE { public static unsafe code_t ask(INSTANCE_t i, INSTANCE_sf_t* sf) => throw null; }
+public static partial class PART {
   public struct receive_o_t { public transmit_format_t transmit_format; public LOGICAL_t receive_user_fields; public ATTDEF.mismatch_t attdef_mismatch; public receive_o_t(bool d) { this = default; } }
   public struct transmit_o_t { public transmit_format_t transmit_format; public LOGICAL_t transmit_nmnl_geometry, transmit_user_fields; public int transmit_version; public transmit_o_t(bool d) { this = default; } }
   public static unsafe code_t ask_all_attdefs(PART_t p, int* n, ATTDEF_t** a) => throw null;
@@ -170,7 +170,7 @@ public static class PART {
   public static unsafe code_t receive(byte* key, receive_o_t* o, int* n, PART_t** parts) => throw null;
   public static unsafe code_t transmit(int n, PART_t* parts, byte* key, transmit_o_t* o) => throw null;
 }
-public static class FACE {
+public static partial class FACE {
   public static unsafe code_t ask_body(FACE_t f, BODY_t* b) => throw null;
   public static unsafe code_t ask_edges(FACE_t f, int* n, EDGE_t** e) => throw null;
   public static unsafe code_t ask_loops(FACE_t f, int* n, LOOP_t** l) => throw null;
@@ -180,7 +180,7 @@ public static class FACE {
   public static unsafe code_t find_uvbox(FACE_t f, UVBOX_t* b) => throw null;
   public static unsafe code_t intersect_curve(FACE_t f, CURVE_t c, INTERVAL_t i, int* n, VECTOR_t** pts, UV_t** uvs, double** ts, TOPOL_t** topols, intersect_fc_t** types) => throw null;
 }
-public static class EDGE {
+public static partial class EDGE {
   public static unsafe code_t ask_body(EDGE_t e, BODY_t* b) => throw null;
   public static unsafe code_t ask_curve(EDGE_t e, CURVE_t* c) => throw null;
   public static unsafe code_t ask_curve_nmnl(EDGE_t e, CURVE_t* c) => throw null;
@@ -190,24 +190,24 @@ public static class EDGE {
   public static unsafe code_t ask_vertices(EDGE_t e, VERTEX_t* two) => throw null;
   public static unsafe code_t find_interval(EDGE_t e, INTERVAL_t* i) => throw null;
 }
-public static class VERTEX {
+public static partial class VERTEX {
   public static unsafe code_t ask_body(VERTEX_t v, BODY_t* b) => throw null;
   public static unsafe code_t ask_oriented_edges(VERTEX_t v, int* n, EDGE_t** e, LOGICAL_t** s) => throw null;
   public static unsafe code_t ask_point(VERTEX_t v, POINT_t* p) => throw null;
   public static unsafe code_t ask_precision(VERTEX_t v, double* p) => throw null;
 }
-public static class LOOP {
+public static partial class LOOP {
   public static unsafe code_t ask_body(LOOP_t l, BODY_t* b) => throw null;
   public static unsafe code_t ask_edges(LOOP_t l, int* n, EDGE_t** e) => throw null;
   public static unsafe code_t ask_vertices(LOOP_t l, int* n, VERTEX_t** v) => throw null;
 }
-public static class FIN {
+public static partial class FIN {
   public static unsafe code_t ask_curve(FIN_t f, CURVE_t* c) => throw null;
   public static unsafe code_t ask_face(FIN_t f, FACE_t* face) => throw null;
   public static unsafe code_t find_interval(FIN_t f, INTERVAL_t* i) => throw null;
 }
-public static class REGION { public static unsafe code_t is_solid(REGION_t r, LOGICAL_t* s) => throw null; }
-public static class SURF {
+public static partial class REGION { public static unsafe code_t is_solid(REGION_t r, LOGICAL_t* s) => throw null; }
+public static partial class SURF {
   public static unsafe code_t ask_faces(SURF_t s, int* n, FACE_t** f) => throw null;
   public static unsafe code_t ask_part(SURF_t s, PART_t* p) => throw null;
   public static unsafe code_t ask_uvbox(SURF_t s, UVBOX_t* b) => throw null;
@@ -217,7 +217,7 @@ public static class SURF {
   public static unsafe code_t make_curve_v_isoparam(SURF_t s, double v, CURVE_t* c) => throw null;
   public static unsafe code_t make_sheet_body(SURF_t s, UVBOX_t b, BODY_t* body) => throw null;
 }
-public static class CURVE {
+public static partial class CURVE {
   public static unsafe code_t ask_interval(CURVE_t c, INTERVAL_t* i) => throw null;
   public static unsafe code_t ask_param(CURVE_t c, PARAM_sf_t* p) => throw null;
   public static unsafe code_t ask_part(CURVE_t c, PART_t* p) => throw null;
@@ -227,18 +227,18 @@ public static class CURVE {
   public static unsafe code_t make_wire_body(CURVE_t c, INTERVAL_t i, BODY_t* b) => throw null;
   public static unsafe code_t parameterise_vector(CURVE_t c, VECTOR_t v, double* t) => throw null;
 }
-public static class POINT {
+public static partial class POINT {
   public static unsafe code_t ask(POINT_t p, POINT_sf_t* sf) => throw null;
   public static unsafe code_t ask_part(POINT_t p, PART_t* part) => throw null;
   public static unsafe code_t create(POINT_sf_t* sf, POINT_t* p) => throw null;
 }
-public static class TRANSF {
+public static partial class TRANSF {
   public static unsafe code_t ask(TRANSF_t t, TRANSF_sf_t* sf) => throw null;
   public static unsafe code_t create(TRANSF_sf_t* sf, TRANSF_t* t) => throw null;
   public static unsafe code_t create_translation(VECTOR_t v, TRANSF_t* t) => throw null;
   public static unsafe code_t transform(TRANSF_t a, TRANSF_t b, TRANSF_t* r) => throw null;
 }
-public static class ATTDEF {
+public static partial class ATTDEF {
   public enum mismatch_t { FAIL, IGNORE }
   public enum field_type_t { int_field, float_field, string_field, unicode_string_field }
   public enum class_t { ps_public_class, ug_public_class, ug_to_pstran_class, ps_to_ug_class, ug_future_class, ug_to_ps_class, any_class, internal_class }
@@ -246,53 +246,53 @@ public static class ATTDEF {
   public static unsafe code_t find(byte* name, ATTDEF_t* a) => throw null;
   public static unsafe code_t ask_2(ATTDEF_t a, sf_2_t* sf) => throw null;
 }
-public static class ATTRIB {
+public static partial class ATTRIB {
   public static unsafe code_t ask_attdef(ATTRIB_t a, ATTDEF_t* d) => throw null;
   public static unsafe code_t ask_doubles(ATTRIB_t a, int field, int* n, double** v) => throw null;
   public static unsafe code_t ask_ints(ATTRIB_t a, int field, int* n, int** v) => throw null;
   public static unsafe code_t ask_string(ATTRIB_t a, int field, byte** s) => throw null;
   public static unsafe code_t _ask_ustring(ATTRIB_t a, int field, char** s) => throw null;
 }
-public static class GEOM {
+public static partial class GEOM {
   public static code_t delete_single(GEOM_t g) => throw null;
   public static unsafe code_t transform(GEOM_t g, TRANSF_t t, double tol, GEOM_t* r, LOGICAL_t* ap203) => throw null;
 }
-public static class CIRCLE { public static unsafe code_t ask(CIRCLE_t c, CIRCLE_sf_t* sf) => throw null; }
-public static class CYL { public static unsafe code_t ask(CYL_t c, CYL_sf_t* sf) => throw null; }
-public static class CONE { public static unsafe code_t ask(CONE_t c, CONE_sf_t* sf) => throw null; }
-public static class VECTOR { public static unsafe code_t perpendicular(VECTOR1_t a, VECTOR_t b, VECTOR1_t* r) => throw null; }
-public static class PARTITION {
+public static partial class CIRCLE { public static unsafe code_t ask(CIRCLE_t c, CIRCLE_sf_t* sf) => throw null; }
+public static partial class CYL { public static unsafe code_t ask(CYL_t c, CYL_sf_t* sf) => throw null; }
+public static partial class CONE { public static unsafe code_t ask(CONE_t c, CONE_sf_t* sf) => throw null; }
+public static partial class VECTOR { public static unsafe code_t perpendicular(VECTOR1_t a, VECTOR_t b, VECTOR1_t* r) => throw null; }
+public static partial class PARTITION {
   public struct make_pmark_o_v { public make_pmark_o_v(bool d) {} }
   public static unsafe code_t make_pmark(PARTITION_t p, PMARK_t* m) => throw null;
   public static unsafe code_t make_pmark_2(PARTITION_t p, make_pmark_o_v* o, PMARK_t* m, int* n1, ENTITY_t** e1, int* n2, ENTITY_t** e2, int* n3, int** e3) => throw null;
 }
-public static class PMARK {
+public static partial class PMARK {
   public struct goto_o_t { public goto_o_t(bool d) {} }
   public struct goto_o_v { public goto_o_v(bool d) {} public goto_o_v(goto_o_t o) {} }
   public static unsafe code_t goto_2(PMARK_t m, goto_o_v* o, int* n1, ENTITY_t** e1, int* n2, ENTITY_t** e2, int* n3, int** e3) => throw null;
 }
-public static class THREAD {
+public static partial class THREAD {
   public enum chain_type_t { }
   public struct chain_start_o_t { public chain_start_o_t(bool d) {} }
   public struct chain_stop_o_t { public chain_stop_o_t(bool d) {} }
   public static unsafe code_t chain_start(chain_type_t t, chain_start_o_t* o) => throw null;
   public static unsafe code_t chain_stop(chain_stop_o_t* o) => throw null;
 }
-public static class UNCLASSED { public static unsafe code_t boolean_r_f(boolean_r_t* r) => throw null; }
+public static partial class UNCLASSED { public static unsafe code_t boolean_r_f(boolean_r_t* r) => throw null; }
 }
 namespace PelvaNex.Selralia.PK_DEBUG_.Unsafe {
   using PelvaNex.Selralia.PK_.Unsafe;
   public struct report_start_o_t { public report_start_o_t(bool d) {} }
-  public static class UNCLASSED {
+  public static partial class UNCLASSED {
     public static unsafe ERROR.code_t report_start(byte* file, report_start_o_t* o) => throw null;
     public static ERROR.code_t report_stop() => throw null;
   }
-  public static class BODY {
+  public static partial class BODY {
     public struct compare_o_t { public int max_diffs; public LOGICAL_t all_tests, acc_dev_tests, class_tests, missing_tests, non_match_tests, num_tests, sense_tests, tol_dev_tests, tol_tests; public compare_o_t(bool d) { this = default; } }
   }
 }
-namespace PelvaNex.Selralia.PK_.CommonLib { public static class ERROR { public enum ErrorCodes { PK_ERROR_no_errors = 0, PK_ERROR_already_stopped = 1 } } }
-namespace PelvaNex.Selralia.PK_ { public static class PK_ERROR_code_t { public const PelvaNex.Selralia.PK_.Unsafe.ERROR.code_t PK_ERROR_no_errors = PelvaNex.Selralia.PK_.Unsafe.ERROR.code_t.PK_ERROR_no_errors; } }
+namespace PelvaNex.Selralia.PK_.CommonLib { public static partial class ERROR { public enum ErrorCodes { PK_ERROR_no_errors = 0, PK_ERROR_already_stopped = 1 } } }
+namespace PelvaNex.Selralia.PK_ { public static partial class PK_ERROR_code_t { public const PelvaNex.Selralia.PK_.Unsafe.ERROR.code_t PK_ERROR_no_errors = PelvaNex.Selralia.PK_.Unsafe.ERROR.code_t.PK_ERROR_no_errors; } }
 namespace PelvaNex.Selralia.PK_.Body { public class Placeholder_Body {} }
 namespace PelvaNex.Selralia.PK_.Boolean { public class Placeholder_Boolean {} }
 namespace PelvaNex.Selralia.PK_.File { public class Placeholder_File {} }
