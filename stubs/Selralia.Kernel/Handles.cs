@@ -142,6 +142,7 @@ public struct SURF_t : System.IEquatable<SURF_t> {
   public static implicit operator SURF_t(CONE_t x) => new SURF_t(x.Value);
   public static implicit operator SURF_t(CYL_t x) => new SURF_t(x.Value);
   public static implicit operator SURF_t(PLANE_t x) => new SURF_t(x.Value);
+  public static implicit operator SURF_t(SPHERE_t x) => new SURF_t(x.Value);
   public static implicit operator SURF_t(GEOM_t x) => new SURF_t(x.Value);
   public bool Equals(SURF_t o) => o.Value == Value; public override bool Equals(object o) => o is SURF_t x && x.Value == Value; public override int GetHashCode() => Value; public override string ToString() => Value.ToString();
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PluginManager = PelvaNex.Selralia.Framework.Plugins.PluginManager;
+using PluginManager = PelvaNex.Selralia.Framework.PluginManager;
 
 namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application
 {

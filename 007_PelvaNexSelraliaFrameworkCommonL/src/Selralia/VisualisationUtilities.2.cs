@@ -1046,6 +1046,87 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
             }
         }
 
+        /// <summary>
+        /// A curve of any other class is sampled along its interval with evenly spaced parameters.
+        /// The number of spans is doubled until every span's midpoint lies within the chord
+        /// tolerance of its chord, or until 1024 spans are reached.
+        /// </summary>
+        private static unsafe PolyLine CreatePolyLineFromGenericCurve(CURVE_t curve, RenderingTolerances renderTolerances, ENTITY_t entityID)
+        {
+            try
+            {
+                ERROR.code_t errorCode = ERROR.code_t.PK_ERROR_no_errors;
+                INTERVAL_t interval;
+                errorCode = CURVE.ask_interval(curve, &interval);
+                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                {
+                    throw new SelraliaUtilityException("", Resource.CouldNotGetCurveIntervalDebug);
+                }
+                if (Math.Abs(interval.value[0] + 10000.0) < 1E-08)
+                {
+                    interval.value[0] = -500.0;
+                }
+                if (Math.Abs(interval.value[1] - 10000.0) < 1E-08)
+                {
+                    interval.value[1] = 500.0;
+                }
+                double chordTolerance = renderTolerances.CurveChordTolerance;
+                VECTOR_t[] points = null;
+                for (int spans = 8; spans <= 1024; spans *= 2)
+                {
+                    double step = (interval.value[1] - interval.value[0]) / (2 * spans);
+                    // The curve is evaluated at every half span, so each chord end and its
+                    // midpoint on the curve are known.
+                    VECTOR_t[] samples = new VECTOR_t[(2 * spans) + 1];
+                    fixed (VECTOR_t* samplesPtr = samples)
+                    {
+                        for (int i = 0; i < samples.Length; i++)
+                        {
+                            errorCode = CURVE.eval(curve, interval.value[0] + (i * step), 0, samplesPtr + i);
+                            if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                            {
+                                throw new SelraliaUtilityException("", Resource.CouldNotGetVectorsFromCurveDebug);
+                            }
+                        }
+                    }
+                    points = new VECTOR_t[spans + 1];
+                    bool withinTolerance = true;
+                    for (int j = 0; j <= spans; j++)
+                    {
+                        points[j] = samples[2 * j];
+                        if (j < spans)
+                        {
+                            double deviation = 0.0;
+                            for (int k = 0; k < 3; k++)
+                            {
+                                double chordMidpoint = (samples[2 * j].coord[k] + samples[(2 * j) + 2].coord[k]) / 2.0;
+                                deviation += (samples[(2 * j) + 1].coord[k] - chordMidpoint) * (samples[(2 * j) + 1].coord[k] - chordMidpoint);
+                            }
+                            if (Math.Sqrt(deviation) > chordTolerance)
+                            {
+                                withinTolerance = false;
+                            }
+                        }
+                    }
+                    if (withinTolerance)
+                    {
+                        break;
+                    }
+                }
+                Vertex[] vertexArray = new Vertex[points.Length];
+                for (int m = 0; m < points.Length; m++)
+                {
+                    vertexArray[m] = new Vertex(new int[] { entityID.Value }, points[m].coord[0], points[m].coord[1], points[m].coord[2], null, Color.Empty);
+                }
+                return new PolyLine(new int[] { entityID.Value }, vertexArray, Color.Empty, PolyLineType.CurveGeometry);
+            }
+            catch (Exception exception)
+            {
+                SelraliaUtilityException exception2 = new SelraliaUtilityException(Resource.CouldNotCreatePolyLineFromCurve, Resource.CouldNotCreatePolyLineFromCurveDebug, exception);
+                throw exception2;
+            }
+        }
+
         private static unsafe PolyLine CreatePolyLineFromLine(LINE_t curve, ENTITY_t entityID)
         {
             try
@@ -1779,6 +1860,63 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
             }
         }
 
+        /// <summary>
+        /// A sphere is hatched with circular lines: meridians at evenly spaced u and parallels at
+        /// evenly spaced v, each sampled on the surface across the whole other parameter range.
+        /// </summary>
+        private static unsafe PolyLine[] CreatePolyLinesFromSphere(SPHERE_t surface, int nUHatchLines, int nVHatchLines, ENTITY_t entityID)
+        {
+            try
+            {
+                List<PolyLine> list = new List<PolyLine>();
+                ERROR.code_t errorCode = ERROR.code_t.PK_ERROR_no_errors;
+                UVBOX_t uvbox;
+                errorCode = SURF.ask_uvbox((SURF_t)surface, &uvbox);
+                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                {
+                    throw new SelraliaUtilityException("", Resource.CouldNotGetSurfaceUVBoxDebug);
+                }
+                // Each circular line is sampled with as many segments as a full circle.
+                const int segments = 40;
+                if (nUHatchLines > 0)
+                {
+                    double uStep = (uvbox.param[2] - uvbox.param[0]) / nUHatchLines;
+                    double vStep = (uvbox.param[3] - uvbox.param[1]) / segments;
+                    for (int i = 0; i < nUHatchLines; i++)
+                    {
+                        Vertex[] vertexArray = new Vertex[segments + 1];
+                        for (int j = 0; j <= segments; j++)
+                        {
+                            vertexArray[j] = EvaluateSurface((SURF_t)surface, uvbox.param[0] + (i * uStep), uvbox.param[1] + (j * vStep), entityID);
+                        }
+                        list.Add(new PolyLine(new int[] { entityID.Value }, vertexArray, Color.Empty, PolyLineType.SurfaceGeometry));
+                    }
+                }
+                if (nVHatchLines > 0)
+                {
+                    // The parallels are spread over the open v range, so that none of them
+                    // shrinks to a pole.
+                    double vStep = (uvbox.param[3] - uvbox.param[1]) / (nVHatchLines + 1);
+                    double uStep = (uvbox.param[2] - uvbox.param[0]) / segments;
+                    for (int k = 1; k <= nVHatchLines; k++)
+                    {
+                        Vertex[] vertexArray = new Vertex[segments + 1];
+                        for (int m = 0; m <= segments; m++)
+                        {
+                            vertexArray[m] = EvaluateSurface((SURF_t)surface, uvbox.param[0] + (m * uStep), uvbox.param[1] + (k * vStep), entityID);
+                        }
+                        list.Add(new PolyLine(new int[] { entityID.Value }, vertexArray, Color.Empty, PolyLineType.SurfaceGeometry));
+                    }
+                }
+                return list.ToArray();
+            }
+            catch (Exception exception)
+            {
+                SelraliaUtilityException exception2 = new SelraliaUtilityException(Resource.CouldNotCreateCircularHatchLine, Resource.CouldNotCreatePolyLinesFromSurfaceDebug, exception);
+                throw exception2;
+            }
+        }
+
         private static unsafe Vector FindConeCentre(CONE_t surface, UVBOX_t uvbox, double v, ENTITY_t entityID)
         {
             try
@@ -2021,6 +2159,46 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
             {
                 MEMORY.free(intersectionParams);
                 MEMORY.free(intersectionTypes);
+            }
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// This makes n iso curves at evenly spaced u (or v) between the low and high parameter,
+        /// and returns the pieces of each that lie inside the face.
+        /// </summary>
+        private static unsafe PolyLine[] CreateHatchLinesStrictlyWithinFace(double lowParam, double highParam, int nHatchLines, bool isU, SURF_t surface, FACE_t face, RenderingTolerances renderTolerances, ENTITY_t entityID)
+        {
+            List<PolyLine> list = new List<PolyLine>();
+            if (nHatchLines <= 0)
+            {
+                return list.ToArray();
+            }
+            ERROR.code_t errorCode = ERROR.code_t.PK_ERROR_no_errors;
+            // The lines lie strictly inside the range: n lines divide it into n + 1 gaps, so no
+            // hatch line falls on the face's UV box boundary.
+            double step = (highParam - lowParam) / (nHatchLines + 1);
+            for (int i = 1; i <= nHatchLines; i++)
+            {
+                CURVE_t isoCurve = (CURVE_t)ENTITY_t.@null;
+                if (isU)
+                {
+                    errorCode = SURF.make_curve_u_isoparam(surface, lowParam + (i * step), &isoCurve);
+                }
+                else
+                {
+                    errorCode = SURF.make_curve_v_isoparam(surface, lowParam + (i * step), &isoCurve);
+                }
+                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                {
+                    throw new SelraliaUtilityException("", Resource.CouldNotCreateSurfaceIsoParameterCurveDebug);
+                }
+                list.AddRange(CreatePolyLinesStrictlyWithinFaceForIsoCurve(isoCurve, face, renderTolerances, entityID));
+                errorCode = GEOM.delete_single((GEOM_t)isoCurve);
+                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                {
+                    throw new SelraliaUtilityException("", Resource.CouldNotDeleteEntityDebug);
+                }
             }
             return list.ToArray();
         }

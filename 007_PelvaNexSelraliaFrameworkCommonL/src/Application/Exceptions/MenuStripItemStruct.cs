@@ -1,40 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PluginManager = PelvaNex.Selralia.Framework.Plugins.PluginManager;
-
-namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application.Exceptions
-{
-	/// <summary>
-	/// Error type for menu construction and menu command failures, wrapped with a user message, a
-	/// debug detail and the cause.
-	/// </summary>
-	public class MenuStripException : PelvaNex.Selralia.Framework.Exceptions.FrameworkException
-	{
-		public MenuStripException() : base()
-		{
-		}
-
-		public MenuStripException(string message) : base(message)
-		{
-		}
-
-		public MenuStripException(string message, Exception innerException) : base(message, innerException)
-		{
-		}
-
-		public MenuStripException(string message, string detail) : base(message, detail)
-		{
-		}
-
-		public MenuStripException(string message, string detail, Exception innerException) : base(message, detail, innerException)
-		{
-		}
-
-		public MenuStripException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
-		{
-		}
-	}
-}
+using PluginManager = PelvaNex.Selralia.Framework.PluginManager;
 
 namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application
 {
