@@ -39,16 +39,6 @@ public struct facet_choice_t { public LOGICAL_t facet_fin, fin_data, data_point_
 
 public static partial class ENTITY {
   public unsafe struct ask_description_o_t { public ask_description_o_t(bool d) {} }
-  public static unsafe code_t ask_class(ENTITY_t e, CLASS_t* c) => throw null;
-  public static unsafe code_t ask_identifier(ENTITY_t e, int* id) => throw null;
-  public static unsafe code_t ask_attribs(ENTITY_t e, ATTDEF_t d, int* n, ATTRIB_t** a) => throw null;
-  public static unsafe code_t ask_first_attrib(ENTITY_t e, ATTDEF_t d, ATTRIB_t* a) => throw null;
-  public static unsafe code_t ask_owning_groups(ENTITY_t e, int* n, GROUP_t** g) => throw null;
-  public static unsafe code_t ask_description(ENTITY_t e, ask_description_o_t* o, byte** s) => throw null;
-  public static unsafe code_t @is(ENTITY_t e, LOGICAL_t* r) => throw null;
-  public static unsafe code_t is_part(ENTITY_t e, LOGICAL_t* r) => throw null;
-  public static unsafe code_t copy(ENTITY_t e, ENTITY_t* c) => throw null;
-  public static unsafe code_t delete(int n, ENTITY_t* e) => throw null;
 }
 public static partial class BODY {
   public enum type_t { solid, sheet, wire, general, empty, acorn, point, ucurve, usurface,
@@ -60,19 +50,6 @@ public static partial class BODY {
   public struct pick_topols_o_t { public LOGICAL_t is_curve_chord_ang, is_curve_chord_tol; public double curve_chord_ang, curve_chord_tol, max_edge_dist, max_vertex_dist; public int max_faces, max_edges, max_vertices; public pick_topols_o_t(bool d) { this = default; } }
   public struct pick_topols_item_t { public double distance; }
   public unsafe struct pick_topols_r_t { public int n_edges, n_vertices; public pick_topols_item_t* edges, vertices; /* missing PickEntities() will also need face/entity fields */ }
-  public static unsafe code_t ask_type(BODY_t b, type_t* t) => throw null;
-  public static unsafe code_t ask_faces(BODY_t b, int* n, FACE_t** f) => throw null;
-  public static unsafe code_t ask_edges(BODY_t b, int* n, EDGE_t** e) => throw null;
-  public static unsafe code_t ask_vertices(BODY_t b, int* n, VERTEX_t** v) => throw null;
-  public static unsafe code_t ask_regions(BODY_t b, int* n, REGION_t** r) => throw null;
-  public static unsafe code_t check(BODY_t b, check_o_t* o, int* n, check_fault_t** f) => throw null;
-  public static unsafe code_t create_solid_block(double x, double y, double z, AXIS2_sf_t* a, BODY_t* b) => throw null;
-  public static unsafe code_t create_sheet_rectangle(double x, double y, AXIS2_sf_t* a, BODY_t* b) => throw null;
-  public static unsafe code_t create_solid_sphere(double r, AXIS2_sf_t* a, BODY_t* b) => throw null;
-  public static unsafe code_t boolean_2(BODY_t target, int n, BODY_t[] tools, boolean_o_t* o, TOPOL.track_r_t* t, boolean_r_t* r) => throw null;
-  public static unsafe code_t transform(BODY_t b, TRANSF_t t, double tol, int* ontol, void* p5, void* p6) => throw null;
-  public static unsafe code_t transform_2(BODY_t b, TRANSF_t t, double tol, transform_o_t* o, TOPOL.track_r_t* tr, TOPOL.local_r_t* l) => throw null;
-  public static unsafe code_t pick_topols(int n, PART_t* parts, TRANSF_t* transfs, AXIS1_sf_t* ray, pick_topols_o_t* o, pick_topols_r_t* r) => throw null;
 }
 public static partial class TOPOL {
   public struct eval_mass_props_o_t { public mass_bound_t bound; public mass_t mass; public LOGICAL_t use_facets; public double facet_tol; public mass_periphery_t periphery; public eval_mass_props_o_t(bool d) { this = default; } }
@@ -94,35 +71,17 @@ public static partial class TOPOL {
   public unsafe struct fctab_table_u { public fctab_facet_fin_t* facet_fin; public fctab_fin_data_t* fin_data; public fctab_data_point_t* data_point_idx; public fctab_data_normal_t* data_normal_idx; public fctab_point_vec_t* point_vec; public fctab_normal_vec_t* normal_vec; public fctab_facet_face_t* facet_face; public fctab_fin_edge_t* fin_edge; }
   public struct facet_table_t { public fctab_r_t fctab; public fctab_table_u table; }
   public unsafe struct facet_2_r_t { public int number_of_tables; public facet_table_t* tables; }
-  public static unsafe code_t eval_mass_props(int n, TOPOL_t* t, double acc, eval_mass_props_o_t* o, double* amount, double* mass, double* cog, double* moi, double* periphery) => throw null;
-  public static unsafe code_t find_box(TOPOL_t t, BOX_t* b) => throw null;
-  public static unsafe code_t render_line(int n, TOPOL_t* t, TRANSF_t* tr, TRANSF_t view, render_line_o_t* o) => throw null;
-  public static unsafe code_t render_facet(int n, TOPOL_t* t, TRANSF_t* tr, TRANSF_t view, render_facet_o_t* o) => throw null;
-  public static unsafe code_t facet_2(int n, TOPOL_t* t, TRANSF_t* tr, facet_2_o_t* o, facet_2_r_t* r) => throw null;
-  public static unsafe code_t facet_2_r_f(facet_2_r_t* r) => throw null;
-  public static unsafe code_t track_r_f(track_r_t* r) => throw null;
 }
 public static partial class SESSION {
   public struct start_o_t { public start_o_t(bool d) {} }
   public struct smp_o_t { public thread_t thread_format; public int n_threads; public smp_o_t(bool d) { thread_format = 0; n_threads = 0; } }
   public struct kernel_version_t { }
   public struct frustrum_t { public FSTART.f_t fstart; public FSTOP.f_t fstop; public FABORT.f_t fabort; public FMALLO.f_t fmallo; public FMFREE.f_t fmfree; public FFOPRD.f_t ffoprd; public UCOPRD.f_t ucoprd; public FFREAD.f_t ffread; public FFOPWR.f_t ffopwr; public UCOPWR.f_t ucopwr; public FFWRIT.f_t ffwrit; public FFCLOS.f_t ffclos; public GOOPSG.f_t goopsg; public GOCLSG.f_t goclsg; public GOSGMT.f_t gosgmt; }
-  public static unsafe code_t start(start_o_t* o) => throw null;
-  public static code_t stop() => throw null;
-  public static code_t set_unicode(LOGICAL_t l) => throw null;
-  public static code_t register_frustrum(frustrum_t f) => throw null;
-  public static unsafe code_t set_smp(smp_o_t* o) => throw null;
-  public static unsafe code_t ask_kernel_version(kernel_version_t* v) => throw null;
-  public static unsafe code_t ask_curr_partition(PARTITION_t* p) => throw null;
-  public static code_t set_general_topology(LOGICAL_t l) => throw null;
-  public static code_t set_journalling(LOGICAL_t l) => throw null;
 }
 public static partial class MEMORY {
   public unsafe delegate void* alloc_f_t(uint n);
   public unsafe delegate void free_f_t(void* p);
   public struct frustrum_t { public alloc_f_t alloc_fn; public free_f_t free_fn; }
-  public static code_t register_callbacks(frustrum_t f) => throw null;
-  public static unsafe code_t free(void* p) => throw null;
 }
 public static partial class DELTA {
   public delegate code_t open_for_read_f_t(DELTA_t key);
@@ -132,7 +91,6 @@ public static partial class DELTA {
   public delegate code_t close_f_t(DELTA_t key);
   public delegate code_t delete_f_t(DELTA_t key);
   public struct frustrum_t { public open_for_read_f_t open_for_read_fn; public open_for_write_f_t open_for_write_fn; public read_f_t read_fn; public write_f_t write_fn; public close_f_t close_fn; public delete_f_t delete_fn; }
-  public static code_t register_callbacks(frustrum_t f) => throw null;
 }
 public struct DELTA_t { public uint Value; public static explicit operator DELTA_t(uint v) => new DELTA_t{Value=v}; }
 public static partial class FSTART { public unsafe delegate void f_t(int* ifail); }
@@ -151,141 +109,63 @@ public static partial class GOOPSG { public unsafe delegate void f_t(int* segtyp
 public static partial class GOCLSG { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
 public static partial class GOSGMT { public unsafe delegate void f_t(int* segtyp, int* ntags, int* tags, int* ngeom, double* geom, int* nlntp, int* lntp, int* ifail); }
 public static partial class ASSEMBLY {
-  public static unsafe code_t ask_instances(ASSEMBLY_t a, int* n, INSTANCE_t** i) => throw null;
-  public static unsafe code_t ask_parts(ASSEMBLY_t a, int* n, PART_t** p) => throw null;
-  public static unsafe code_t ask_parts_transfs(ASSEMBLY_t a, int* n, PART_t** p, TRANSF_t** t) => throw null;
-  public static unsafe code_t make_level_assembly(ASSEMBLY_t a, ASSEMBLY_t* l) => throw null;
-  public static code_t transform(ASSEMBLY_t a, TRANSF_t t) => throw null;
 }
-public static partial class INSTANCE { public static unsafe code_t ask(INSTANCE_t i, INSTANCE_sf_t* sf) => throw null; }
+public static partial class INSTANCE { }
 public static partial class PART {
   public struct receive_o_t { public transmit_format_t transmit_format; public LOGICAL_t receive_user_fields; public ATTDEF.mismatch_t attdef_mismatch; public receive_o_t(bool d) { this = default; } }
   public struct transmit_o_t { public transmit_format_t transmit_format; public LOGICAL_t transmit_nmnl_geometry, transmit_user_fields; public int transmit_version; public transmit_o_t(bool d) { this = default; } }
-  public static unsafe code_t ask_all_attdefs(PART_t p, int* n, ATTDEF_t** a) => throw null;
-  public static unsafe code_t ask_construction_curves(PART_t p, int* n, CURVE_t** c) => throw null;
-  public static unsafe code_t ask_construction_surfs(PART_t p, int* n, SURF_t** s) => throw null;
-  public static unsafe code_t ask_construction_points(PART_t p, int* n, POINT_t** pt) => throw null;
-  public static unsafe code_t ask_ref_instances(PART_t p, int* n, INSTANCE_t** i) => throw null;
-  public static unsafe code_t find_entity_by_ident(PART_t p, CLASS_t c, int ident, ENTITY_t* e) => throw null;
-  public static unsafe code_t receive(byte* key, receive_o_t* o, int* n, PART_t** parts) => throw null;
-  public static unsafe code_t transmit(int n, PART_t* parts, byte* key, transmit_o_t* o) => throw null;
 }
 public static partial class FACE {
-  public static unsafe code_t ask_body(FACE_t f, BODY_t* b) => throw null;
-  public static unsafe code_t ask_edges(FACE_t f, int* n, EDGE_t** e) => throw null;
-  public static unsafe code_t ask_loops(FACE_t f, int* n, LOOP_t** l) => throw null;
-  public static unsafe code_t ask_surf(FACE_t f, SURF_t* s) => throw null;
-  public static unsafe code_t ask_oriented_surf(FACE_t f, SURF_t* s, LOGICAL_t* sense) => throw null;
-  public static unsafe code_t ask_shells(FACE_t f, SHELL_t* two) => throw null;
-  public static unsafe code_t find_uvbox(FACE_t f, UVBOX_t* b) => throw null;
-  public static unsafe code_t intersect_curve(FACE_t f, CURVE_t c, INTERVAL_t i, int* n, VECTOR_t** pts, UV_t** uvs, double** ts, TOPOL_t** topols, intersect_fc_t** types) => throw null;
 }
 public static partial class EDGE {
-  public static unsafe code_t ask_body(EDGE_t e, BODY_t* b) => throw null;
-  public static unsafe code_t ask_curve(EDGE_t e, CURVE_t* c) => throw null;
-  public static unsafe code_t ask_curve_nmnl(EDGE_t e, CURVE_t* c) => throw null;
-  public static unsafe code_t ask_faces(EDGE_t e, int* n, FACE_t** f) => throw null;
-  public static unsafe code_t ask_fins(EDGE_t e, int* n, FIN_t** f) => throw null;
-  public static unsafe code_t ask_precision(EDGE_t e, double* p) => throw null;
-  public static unsafe code_t ask_vertices(EDGE_t e, VERTEX_t* two) => throw null;
-  public static unsafe code_t find_interval(EDGE_t e, INTERVAL_t* i) => throw null;
 }
 public static partial class VERTEX {
-  public static unsafe code_t ask_body(VERTEX_t v, BODY_t* b) => throw null;
-  public static unsafe code_t ask_oriented_edges(VERTEX_t v, int* n, EDGE_t** e, LOGICAL_t** s) => throw null;
-  public static unsafe code_t ask_point(VERTEX_t v, POINT_t* p) => throw null;
-  public static unsafe code_t ask_precision(VERTEX_t v, double* p) => throw null;
 }
 public static partial class LOOP {
-  public static unsafe code_t ask_body(LOOP_t l, BODY_t* b) => throw null;
-  public static unsafe code_t ask_edges(LOOP_t l, int* n, EDGE_t** e) => throw null;
-  public static unsafe code_t ask_vertices(LOOP_t l, int* n, VERTEX_t** v) => throw null;
 }
 public static partial class FIN {
-  public static unsafe code_t ask_curve(FIN_t f, CURVE_t* c) => throw null;
-  public static unsafe code_t ask_face(FIN_t f, FACE_t* face) => throw null;
-  public static unsafe code_t find_interval(FIN_t f, INTERVAL_t* i) => throw null;
 }
-public static partial class REGION { public static unsafe code_t is_solid(REGION_t r, LOGICAL_t* s) => throw null; }
+public static partial class REGION { }
 public static partial class SURF {
-  public static unsafe code_t ask_faces(SURF_t s, int* n, FACE_t** f) => throw null;
-  public static unsafe code_t ask_part(SURF_t s, PART_t* p) => throw null;
-  public static unsafe code_t ask_uvbox(SURF_t s, UVBOX_t* b) => throw null;
-  public static unsafe code_t eval(SURF_t s, UV_t uv, int nu, int nv, LOGICAL_t triang, VECTOR_t* p) => throw null;
-  public static unsafe code_t eval_with_normal(SURF_t s, UV_t uv, int nu, int nv, LOGICAL_t triang, VECTOR_t* p, VECTOR_t* n) => throw null;
-  public static unsafe code_t make_curve_u_isoparam(SURF_t s, double u, CURVE_t* c) => throw null;
-  public static unsafe code_t make_curve_v_isoparam(SURF_t s, double v, CURVE_t* c) => throw null;
-  public static unsafe code_t make_sheet_body(SURF_t s, UVBOX_t b, BODY_t* body) => throw null;
 }
 public static partial class CURVE {
-  public static unsafe code_t ask_interval(CURVE_t c, INTERVAL_t* i) => throw null;
-  public static unsafe code_t ask_param(CURVE_t c, PARAM_sf_t* p) => throw null;
-  public static unsafe code_t ask_part(CURVE_t c, PART_t* p) => throw null;
-  public static unsafe code_t eval(CURVE_t c, double t, int nd, VECTOR_t* p) => throw null;
-  public static unsafe code_t eval_with_tangent(CURVE_t c, double t, int nd, VECTOR_t* p, VECTOR_t* tan) => throw null;
-  public static unsafe code_t make_bcurve(CURVE_t c, INTERVAL_t i, LOGICAL_t a, LOGICAL_t b, double tol, BCURVE_t* bc, LOGICAL_t* exact) => throw null;
-  public static unsafe code_t make_wire_body(CURVE_t c, INTERVAL_t i, BODY_t* b) => throw null;
-  public static unsafe code_t parameterise_vector(CURVE_t c, VECTOR_t v, double* t) => throw null;
 }
 public static partial class POINT {
-  public static unsafe code_t ask(POINT_t p, POINT_sf_t* sf) => throw null;
-  public static unsafe code_t ask_part(POINT_t p, PART_t* part) => throw null;
-  public static unsafe code_t create(POINT_sf_t* sf, POINT_t* p) => throw null;
 }
 public static partial class TRANSF {
-  public static unsafe code_t ask(TRANSF_t t, TRANSF_sf_t* sf) => throw null;
-  public static unsafe code_t create(TRANSF_sf_t* sf, TRANSF_t* t) => throw null;
-  public static unsafe code_t create_translation(VECTOR_t v, TRANSF_t* t) => throw null;
-  public static unsafe code_t transform(TRANSF_t a, TRANSF_t b, TRANSF_t* r) => throw null;
 }
 public static partial class ATTDEF {
   public enum mismatch_t { FAIL, IGNORE }
   public enum field_type_t { int_field, float_field, string_field, unicode_string_field }
   public enum class_t { ps_public_class, ug_public_class, ug_to_pstran_class, ps_to_ug_class, ug_future_class, ug_to_ps_class, any_class, internal_class }
   public unsafe struct sf_2_t { public byte* name; public class_t attdef_class; public int n_fields; public field_type_t* field_types; }
-  public static unsafe code_t find(byte* name, ATTDEF_t* a) => throw null;
-  public static unsafe code_t ask_2(ATTDEF_t a, sf_2_t* sf) => throw null;
 }
 public static partial class ATTRIB {
-  public static unsafe code_t ask_attdef(ATTRIB_t a, ATTDEF_t* d) => throw null;
-  public static unsafe code_t ask_doubles(ATTRIB_t a, int field, int* n, double** v) => throw null;
-  public static unsafe code_t ask_ints(ATTRIB_t a, int field, int* n, int** v) => throw null;
-  public static unsafe code_t ask_string(ATTRIB_t a, int field, byte** s) => throw null;
-  public static unsafe code_t _ask_ustring(ATTRIB_t a, int field, char** s) => throw null;
 }
 public static partial class GEOM {
-  public static code_t delete_single(GEOM_t g) => throw null;
-  public static unsafe code_t transform(GEOM_t g, TRANSF_t t, double tol, GEOM_t* r, LOGICAL_t* ap203) => throw null;
 }
-public static partial class CIRCLE { public static unsafe code_t ask(CIRCLE_t c, CIRCLE_sf_t* sf) => throw null; }
-public static partial class CYL { public static unsafe code_t ask(CYL_t c, CYL_sf_t* sf) => throw null; }
-public static partial class CONE { public static unsafe code_t ask(CONE_t c, CONE_sf_t* sf) => throw null; }
-public static partial class VECTOR { public static unsafe code_t perpendicular(VECTOR1_t a, VECTOR_t b, VECTOR1_t* r) => throw null; }
+public static partial class CIRCLE { }
+public static partial class CYL { }
+public static partial class CONE { }
+public static partial class VECTOR { }
 public static partial class PARTITION {
   public struct make_pmark_o_v { public make_pmark_o_v(bool d) {} }
-  public static unsafe code_t make_pmark(PARTITION_t p, PMARK_t* m) => throw null;
-  public static unsafe code_t make_pmark_2(PARTITION_t p, make_pmark_o_v* o, PMARK_t* m, int* n1, ENTITY_t** e1, int* n2, ENTITY_t** e2, int* n3, int** e3) => throw null;
 }
 public static partial class PMARK {
   public struct goto_o_t { public goto_o_t(bool d) {} }
   public struct goto_o_v { public goto_o_v(bool d) {} public goto_o_v(goto_o_t o) {} }
-  public static unsafe code_t goto_2(PMARK_t m, goto_o_v* o, int* n1, ENTITY_t** e1, int* n2, ENTITY_t** e2, int* n3, int** e3) => throw null;
 }
 public static partial class THREAD {
   public enum chain_type_t { }
   public struct chain_start_o_t { public chain_start_o_t(bool d) {} }
   public struct chain_stop_o_t { public chain_stop_o_t(bool d) {} }
-  public static unsafe code_t chain_start(chain_type_t t, chain_start_o_t* o) => throw null;
-  public static unsafe code_t chain_stop(chain_stop_o_t* o) => throw null;
 }
-public static partial class UNCLASSED { public static unsafe code_t boolean_r_f(boolean_r_t* r) => throw null; }
+public static partial class UNCLASSED { }
 }
 namespace PelvaNex.Selralia.PK_DEBUG_.Unsafe {
   using PelvaNex.Selralia.PK_.Unsafe;
   public struct report_start_o_t { public report_start_o_t(bool d) {} }
   public static partial class UNCLASSED {
-    public static unsafe ERROR.code_t report_start(byte* file, report_start_o_t* o) => throw null;
-    public static ERROR.code_t report_stop() => throw null;
   }
   public static partial class BODY {
     public struct compare_o_t { public int max_diffs; public LOGICAL_t all_tests, acc_dev_tests, class_tests, missing_tests, non_match_tests, num_tests, sense_tests, tol_dev_tests, tol_tests; public compare_o_t(bool d) { this = default; } }

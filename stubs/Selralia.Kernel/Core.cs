@@ -38,6 +38,5 @@ public static partial class ERROR {
     /* used by the stand-in for its own failures: */ PK_ERROR_not_implemented = 7, PK_ERROR_bad_tag = 8, PK_ERROR_wrong_class = 9, PK_ERROR_bad_value = 10, PK_ERROR_not_running = 11, PK_ERROR_file_error = 12 }
   public delegate void handler_f_t();
   public struct frustrum_t { public handler_f_t handler_fn; }
-  public static code_t register_callbacks(frustrum_t f) => throw new NotImplementedException();
 }
 }
