@@ -234,7 +234,7 @@ namespace PelvaNex.Selralia.Framework.WPF
             if (e.LeftButton == MouseButtonState.Pressed)
             {
                 m_CurrentMousePosition = mouseCoords;
-                if (m_MouseAction == MouseAction.RubberBandZoom)
+                if (m_MouseAction == MouseAction.ZoomToSelection)
                 {
                     // Screen-pixel start of the drag, compared with m_CurrentMousePosition in
                     // ZoomToRubberBand.
@@ -247,7 +247,7 @@ namespace PelvaNex.Selralia.Framework.WPF
 
                     m_DrawRubberBand = true;
                 }
-                else if (m_MouseAction == MouseAction.TranslatePart)
+                else if (m_MouseAction == MouseAction.TransformPart)
                 {                    
                     // Set the 2D picking value here for using the mouse to move parts later
                     m_PreviousMousePosition = mouseCoords;
@@ -265,7 +265,7 @@ namespace PelvaNex.Selralia.Framework.WPF
         {
             m_ShowAxes = true;
 
-            if (m_MouseAction == MouseAction.RubberBandZoom)
+            if (m_MouseAction == MouseAction.ZoomToSelection)
             {
                 System.Windows.Point eventPosition = e.GetPosition(this);
                 m_DrawRubberBand = false;
@@ -294,7 +294,7 @@ namespace PelvaNex.Selralia.Framework.WPF
                 m_MustReconstructWPFGeom = true;
                 OnPaint();
             }
-            else if (m_MouseAction == MouseAction.TranslatePart)
+            else if (m_MouseAction == MouseAction.TransformPart)
             {
                 // Must run before the previous position is cleared below, because it uses the
                 // distance from the press point.
@@ -386,7 +386,7 @@ namespace PelvaNex.Selralia.Framework.WPF
                     return;
                 }
 
-                if (m_MouseAction == MouseAction.RubberBandZoom || m_MouseAction == MouseAction.TranslatePart)
+                if (m_MouseAction == MouseAction.ZoomToSelection || m_MouseAction == MouseAction.TransformPart)
                 {                    
                     m_RubberBandEndPoint = e.GetPosition(this);
                     OnPaint();
@@ -1462,7 +1462,7 @@ namespace PelvaNex.Selralia.Framework.WPF
                             // with no case below.
                             vertexColour = GetBodyColour();
 
-                           if (edge.LineType == PolyLineType.Facet)
+                           if (edge.LineType == PolyLineType.FacetEdge)
                             {
                                 vertexColour = m_FacetColour;
                             }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application;
-using PelvaNex.Selralia.Framework.Utility;
 using PelvaNex.Selralia.Workshop.GUI.Exceptions;
 using PelvaNex.Selralia.Workshop.GUI.Properties;
 using System.Drawing;

@@ -4,15 +4,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using Conversions = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Common.Conversions;
-using EntityAttributes = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia.EntityAttributes;
 using EntityUtilities = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia.EntityUtilities;
 using ExceptionManager = PelvaNex.Selralia.Framework.ExceptionManager;
 using FrameworkException = PelvaNex.Selralia.Framework.Exceptions.FrameworkException;
-using LogicalUtilities = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia.LogicalUtilities;
 using MultipleItemManager = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections.MultipleItemManager<PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation.VisualisationModel>;
-using SelraliaAdministration = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia.SelraliaAdministration;
-using PartUtilities = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia.PartUtilities;
 using PolyLine = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation.PolyLine;
 using RenderingTolerances = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia.RenderingTolerances;
 using Visualisation = PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
@@ -28,39 +23,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
     /// Window that renders picked and additional entities as lines and points, with optional face
     /// normal and edge direction arrows.
     /// </summary>
-    public class DisplayWindow : Form
+    public partial class DisplayWindow : Form
     {
-        /// <summary>
-        /// Indicates whether curve direction should be shown.
-        /// </summary>
-        private bool m_ShowCurveDirectionArrows;
-
-        /// <summary>
-        /// Indicates whether surface normals should be shown.
-        /// </summary>
-        private bool m_ShowSurfaceNormalArrows;
-
-        /// <summary>
-        /// Indicates whether individual surfaces within face boundaries should be shown.
-        /// </summary>
-        private bool m_ShowSurfacesWithinFaceBoundaries;
-
-        private List<PK_.Unsafe.ENTITY_t> m_AdditionalDisplayEntities;
-
-        private string m_DisplayID;
-        
-        /// <summary>
-        /// Normally same as the currently opened entities of the current Part. However can be
-        /// set to override this for display purposes (e.g. creating new Topological Primitives).
-        /// </summary>
-        private List<PK_.Unsafe.ENTITY_t> m_PickedEntities;
-
-        /// <summary>
-        /// References the transforms for the Entities with the same index in the picked entities
-        /// list.
-        /// </summary>
-        private List<PK_.Unsafe.TRANSF_t> m_PickedEntityTransforms;
-
         /// <summary>
         /// Redraws all the geometry currently being rendered.
         /// </summary>

@@ -5,11 +5,10 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Assembly;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
-using PelvaNex.Selralia.Framework.PluginManager;
+using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Framework.Plugins;
 using PelvaNex.Selralia.PK_.Unsafe;
 using PelvaNex.Selralia.Workshop.GUI.Exceptions;
@@ -34,7 +33,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
             {
                 // The wait cursor is set through the plugin manager. The matching reset in the
                 // finally block depends on this call being inside the try.
-                m_PluginManager.SendSynchronousEvent(new PluginEvent("SetApplicationCursor", new PluginEventArgument(System.Windows.Forms.Cursors.WaitCursor)));
+                PluginManager.SendSynchronousEvent(new PluginEvent("SetApplicationCursor", new PluginEventArgument(System.Windows.Forms.Cursors.WaitCursor)));
 
                 ConfigureDisplayOptions();
 
@@ -155,7 +154,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                         // The faceting method comes from a workshop setting. If there is no string
                         // result, pk_topol_facet_2 is used. The value is trimmed and lower-cased,
                         // so a setting such as " PK_TOPOL_RENDER_FACET " still matches.
-                        PluginEventResult[] results = m_PluginManager.SendSynchronousEvent(new PluginEvent("GetWorkshopSetting", new PluginEventArgument("FacetingMethod", typeof(string))));
+                        PluginEventResult[] results = PluginManager.SendSynchronousEvent(new PluginEvent("GetWorkshopSetting", new PluginEventArgument("FacetingMethod", typeof(string))));
                         string facetingMethod = "pk_topol_facet_2";
                         if (results.Length > 0)
                         {
@@ -792,7 +791,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
             finally
             {
                 // The cursor is restored whether the redraw succeeds or throws.
-                m_PluginManager.SendSynchronousEvent(new PluginEvent("SetApplicationCursor", new PluginEventArgument(System.Windows.Forms.Cursors.Arrow)));
+                PluginManager.SendSynchronousEvent(new PluginEvent("SetApplicationCursor", new PluginEventArgument(System.Windows.Forms.Cursors.Arrow)));
             }
         }
     }

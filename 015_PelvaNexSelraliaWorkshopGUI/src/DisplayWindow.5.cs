@@ -79,7 +79,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
 							{
 								// With the view controls hidden, the style and mouse action passed
 								// here are placeholders that have no visible effect.
-								mainGUI.ToggleViewControls(false, ViewStyle.None, PLM.CommonLibraries.Utility.Visualisation.MouseAction.Orbit);
+								mainGUI.ToggleViewControls(false, ViewStyle.None, PLM.CommonLibraries.Utility.Visualisation.MouseAction.Rotate);
 							}
 
 							found = true;
@@ -172,19 +172,19 @@ namespace PelvaNex.Selralia.Workshop.GUI
 			{
 				if (facetStyle.ToLower() == "shaded")
 				{
-					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.Shaded;
+					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.ShadedFacets;
 				}
 				else if (facetStyle.ToLower() == "flat")
 				{
-					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.Flat;
+					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.FlatFacets;
 				}
 				else if (facetStyle.ToLower() == "wire")
 				{
-					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.Wire;
+					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.WireframeFacets;
 				}
 				else if (facetStyle.ToLower() == "point")
 				{
-					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.PointCloud;
+					DisplayFacetStyle = PLM.CommonLibraries.CommonControls.Display.FacetStyle.PointFacets;
 				}
 				else
 				{
@@ -546,7 +546,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
 
 				// With self rotation the old rotation centre belongs to where the bodies were
 				// before the move, so it is reset and its indicator hidden.
-				if (m_RotationMethod == RotateMethod.Self)
+				if (m_RotationMethod == RotateMethod.RotateAroundEntityBox)
 				{
 					m_PrimaryDisplayControl.ResetRotationCentre();
 					m_PrimaryDisplayControl.SetShowRotationCentreIndicator(false);

@@ -728,7 +728,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
 
                 // Picking happens only when mouse events are enabled, the select property action
                 // is active and dynamic highlighting is on.
-                if (!m_DisableMouseEvents && m_MouseAction == MouseAction.SelectProperty && m_DynamicHighlighting == true)
+                if (!m_DisableMouseEvents && m_MouseAction == MouseAction.Select && m_DynamicHighlighting == true)
                 {
                     Point point = PointToClient(Control.MousePosition);
 

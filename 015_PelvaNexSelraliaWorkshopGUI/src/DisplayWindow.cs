@@ -107,23 +107,23 @@ namespace PelvaNex.Selralia.Workshop.GUI {
         /// others their full event data, and any other event type is ignored.
         /// </summary>
         private void OpenGL_GLControlEvents(object sender, PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEvents e) {
-            if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.MouseDown)) {
+            if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.GLMouseDown)) {
                 // Using WPF mouse event
                 this.DisplayControl_MouseDown(sender, e.m_MouseEvents);
             }
-            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.MouseMove)) {
+            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.GLMouseMove)) {
                 this.DisplayControl_MouseMove(sender, e.m_MouseEvents);
             }
-            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.MouseUp)) {
+            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.GLMouseUp)) {
                 this.DisplayControl_MouseUp(sender, e.m_MouseEvents);
             }
-            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.MouseLeave)) {
+            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.GLMouseLeave)) {
                 this.DisplayControl_MouseLeave(sender, e.m_MouseEventsBase);
             }
-            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.MouseDoubleClick)) {
+            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.GLMouseDoubleClick)) {
                 this.DisplayControl_MouseDoubleClick(sender, e.m_MouseEvents);
             }
-            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.KeyDown)) {
+            else if ((e.m_EventType == PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.GLControlEventType.GLKeyDown)) {
                 this.DisplayControl_KeyDown(sender, e.m_keyEvents);
             }
         }

@@ -17,7 +17,6 @@ using PelvaNex.Selralia.PK_.PartitionRollback;
 using PelvaNex.Selralia.PK_.File;
 using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Framework.Plugins;
-using PelvaNex.Selralia.Framework.Licensing;
 using PelvaNex.Selralia.Framework.Exceptions;
 using PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
@@ -28,7 +27,6 @@ using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia;
 using PelvaNex.Selralia.Workshop.GUI.Exceptions;
 using PelvaNex.Selralia.Workshop.GUI.Properties;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Cryptography;
-using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Dialogs;
 
 namespace PelvaNex.Selralia.Workshop.GUI
 {
@@ -1075,9 +1073,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 {
                     return MouseAction.Select;
                 }
-                else if (mouseAction.ToLower() == MouseAction.Move.ToString().ToLower())
+                else if (mouseAction.ToLower() == MouseAction.TransformPart.ToString().ToLower())
                 {
-                    return MouseAction.Move;
+                    return MouseAction.TransformPart;
                 }
                 else if (mouseAction.ToLower() == MouseAction.Zoom.ToString().ToLower())
                 {
@@ -1736,7 +1734,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 {
                     panToolStripButton.Checked = true;
                 }
-                else if (action == MouseAction.Move)
+                else if (action == MouseAction.TransformPart)
                 {
                     moveToolStripButton.Checked = true;
                 }
@@ -2091,6 +2089,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     // GUIExtension Plugins - Closing
                     PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.GUIExtension_Closing));
                 }
+
+                // The main window has closed, so the application ends.
+                PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.ExitApplication));
             }
             catch (Exception ex)
             {
@@ -2370,6 +2371,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
 
                         // GUIExtension Plugins - Closing
                         PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.GUIExtension_Closing));
+
+                        // Exit the application.
+                        PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.ExitApplication));
                     }
                     catch (Exception ex)
                     {
@@ -3269,7 +3273,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                         DisplayWindow currentView = GetCurrentView();
                         if (currentView != null)
                         {
-                            currentView.DisplayMouseAction = MouseAction.Move;
+                            currentView.DisplayMouseAction = MouseAction.TransformPart;
                             SetMouseActionButtons(currentView.DisplayMouseAction);
                         }
                     }
@@ -4169,7 +4173,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
             this.sideBarGradientPanel.Angle = 90F;
             this.sideBarGradientPanel.Color1 = System.Drawing.Color.FromArgb(((int)(((byte)(163)))), ((int)(((byte)(191)))), ((int)(((byte)(233)))));
             this.sideBarGradientPanel.Color2 = System.Drawing.Color.FromArgb(((int)(((byte)(74)))), ((int)(((byte)(122)))), ((int)(((byte)(201)))));
-            this.sideBarGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.RadialCircular;
+            this.sideBarGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Radial;
             this.sideBarGradientPanel.Location = new System.Drawing.Point(14, 31);
             this.sideBarGradientPanel.Name = "sideBarGradientPanel";
             this.sideBarGradientPanel.RadialCentre = new System.Drawing.Point(0, 0);

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Framework.Exceptions;
 using PelvaNex.Selralia.Framework.Plugins;
-using PelvaNex.Selralia.Framework.GlobalSettings;
-using PelvaNex.Selralia.Framework.CommonControls;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application.Exceptions;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;

@@ -5,23 +5,12 @@ using System.Windows.Forms;
 
 using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Containers;
-using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.FileSystem;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.DataStructures;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Debugging;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.FileSystem;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Math;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Searching;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
 using PelvaNex.Selralia.Framework.Exceptions;
-using PelvaNex.Selralia.Framework.Plugin;
-using PelvaNex.Selralia.Framework.Security.Cryptography;
-using PelvaNex.Selralia.Visualisation;
-using PelvaNex.Selralia.Framework.SessionManagement;
 using PelvaNex.Selralia.Workshop.GUI.Exceptions;
 using PelvaNex.Selralia.Workshop.GUI.Properties;
-using PelvaNex.Selralia.Workshop.GUI.Tree;
 
 namespace PelvaNex.Selralia.Workshop.GUI
 {
@@ -478,7 +467,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
             this.backgroundGradientPanel.Controls.Add(this.cancelBtn);
             this.backgroundGradientPanel.Controls.Add(this.OKBtn);
             this.backgroundGradientPanel.Controls.Add(this.mainGradientPanel);
-            this.backgroundGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType._2Colours;
+            this.backgroundGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Linear;
             this.backgroundGradientPanel.Location = new System.Drawing.Point(0, 0);
             this.backgroundGradientPanel.Name = "backgroundGradientPanel";
             this.backgroundGradientPanel.RadialCentre = new System.Drawing.Point(0, 0);
@@ -527,7 +516,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
             this.mainGradientPanel.Controls.Add(this.currentViewDirectionTextBox);
             this.mainGradientPanel.Controls.Add(this.viewDirectionLbl);
             this.mainGradientPanel.ForeColor = System.Drawing.Color.Black;
-            this.mainGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType._2Colours;
+            this.mainGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Linear;
             this.mainGradientPanel.Location = new System.Drawing.Point(13, 12);
             this.mainGradientPanel.Name = "mainGradientPanel";
             this.mainGradientPanel.RadialCentre = new System.Drawing.Point(0, 0);

@@ -14,7 +14,6 @@ using PelvaNex.Selralia.Workshop.GUI.Properties;
 using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Workshop.GUI.Exceptions;
 using PelvaNex.Selralia.Framework.Exceptions;
-using PelvaNex.Selralia.Framework.SelraliaSession;
 
 
 
@@ -24,86 +23,17 @@ namespace PelvaNex.Selralia.Workshop.GUI
 {
     public partial class DisplayWindow : Form
     {
-        #region Private Parameters
-
-        /// <summary>
-        /// Set by a Shift-release in TranslateBodies mode before TranslatePickedBodies runs.
-        /// </summary>
-        private bool m_CopyWhenTransformingPart;
-
-        /// <summary>
-        /// Null until first needed; then seeded from m_CurrentRenderingTolerances and later
-        /// replaced by values from the dialog.
-        /// </summary>
-        private RenderingTolerances m_CustomRenderingTolerances;
-
-        /// <summary>
-        /// When true, every mouse-driven branch in this form is skipped; the control gets the same
-        /// value through DisableMouseEvents.
-        /// </summary>
-        private bool m_DisableMouseEvents;
-
-        private FacetStyle m_DisplayFacetStyle;
-
-        private bool m_OutputRenderingDebugXML;
-
-        /// <summary>
-        /// The rotation method last applied to the display control, compared with RotationMethod on
-        /// each press.
-        /// </summary>
-        private RotateMethod m_PreviousRotationMethod;
-
-        private bool m_RenderShadedAndWireframeAsHidden;
-
-        /// <summary>
-        /// Enables the redraw on mouse release for the view styles that need it.
-        /// </summary>
-        private bool m_ReRenderOnMouseMove;
-
-        private RotateMethod m_RotationMethod;
-
-        /// <summary>
-        /// Parameter used to control the automatic highlighting of body entities under the mouse position.
-        /// The default value is false.
-        /// </summary>
-        private bool m_DynamicHighlighting;
-
-        /// <summary>
-        /// Parameter which controls picking. True if picking starts. Picking will finish when the mouse is released.
-        /// </summary>
-        private bool m_StartPicking;
-
-        /// <summary>
-        /// True when the custom tolerances are chosen instead of the automatic ones; the menu
-        /// checks follow this flag.
-        /// </summary>
-        private bool m_UseCustomRenderingTolerances;
-
-        #endregion //Private Parameters
-
-        #region Windows Forms Components
-
-        private System.ComponentModel.IContainer components;
-        private System.ComponentModel.BackgroundWorker backgroundWorker;
-        private ContextMenuStrip contextMenuStrip;
-        private ToolStripMenuItem useAutomaticTolerancesToolStripMenuItem;
-        private ToolStripMenuItem useSpecifiedTolerancesToolStripMenuItem;
-        private ToolStripMenuItem setRenderingTolerancesToolStripMenuItem;
-        private DisplayControlBase m_PrimaryDisplayControl;
-
-        #endregion //Windows Forms Components
-
         #region Private Events
 
         private void DisplayControl_MouseDown(object sender, MouseEventArgs e)
         {
             try
             {
-                if (!m_DisableMouseEvents && m_MouseAction == MouseAction.PickEntities)
+                if (!m_DisableMouseEvents && m_MouseAction == MouseAction.Select)
                 {
                     m_StartPicking = true;
                 }
-                else if (!m_DisableMouseEvents && m_MouseAction == MouseAction.RotateViewCentre)
+                else if (!m_DisableMouseEvents && m_MouseAction == MouseAction.Rotate)
                 {
                     // A new rotation method takes effect lazily on the next press in rotate mode,
                     // and only when it differs from the method last applied, so repeated presses
@@ -203,7 +133,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     // whose press happened before the mode changed, or outside the control, picks
                     // nothing.
                     if (!m_DisableMouseEvents && 
-                        m_MouseAction == MouseAction.PickEntities && 
+                        m_MouseAction == MouseAction.Select && 
                         m_StartPicking)
                     {
                         // Cleared before picking so that an exception in PickEntities cannot leave
@@ -241,7 +171,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             e.X < this.Left + this.Width && e.X > this.Left &&
                             e.Y < this.Top + this.Height && e.Y > this.Top)
                     {
-                        if (!m_DisableMouseEvents && m_MouseAction == MouseAction.TranslateBodies)
+                        if (!m_DisableMouseEvents && m_MouseAction == MouseAction.TransformPart)
                         {
                             // Shift alone sets the copy flag before the translation; this handler
                             // only ever sets the flag to true and never clears it.
@@ -275,7 +205,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             lPoint.X < this.Left + this.Width && lPoint.X > this.Left &&
                             lPoint.Y < this.Top + this.Height && lPoint.Y > this.Top)
                         {
-                            if (!m_DisableMouseEvents && m_MouseAction == MouseAction.TranslateBodies)
+                            if (!m_DisableMouseEvents && m_MouseAction == MouseAction.TransformPart)
                             {
                                 if (Control.ModifierKeys == Keys.Shift)
                                 {
@@ -398,34 +328,6 @@ namespace PelvaNex.Selralia.Workshop.GUI
         }
 
         #endregion //Private Events
-
-        #region Private Members
-
-        private List<ENTITY_t> m_AdditionalDisplayEntities;
-
-        private RenderingTolerances m_CurrentRenderingTolerances;
-
-        private string m_DisplayID;
-
-        private MouseAction m_MouseAction;
-
-        private List<PART_t> m_Parts;
-
-        private List<ENTITY_t> m_PickedEntities;
-
-        private List<TRANSF_t> m_PickedEntityTransforms;
-
-        private List<ENTITY_t> m_HighlightedEntities;
-
-        private List<TRANSF_t> m_HighlightedEntityTransforms;
-
-        private string m_RenderingDebugXMLFilename;
-
-        private Vertex m_RotationPickedPoint;
-
-        private ViewStyle m_ViewStyle;
-
-        #endregion //Private Members
 
         #region Constructors and Destructors
 

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Logging;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation.OpenGL;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.Exceptions;
 
 namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display

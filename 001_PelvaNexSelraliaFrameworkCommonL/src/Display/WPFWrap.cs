@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Data;
 using PelvaNex.Selralia.Framework.Plugins ;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Measurement;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Geometry;
 using PelvaNex.Selralia.Framework.Exceptions;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Properties;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display.Exceptions;
@@ -276,7 +274,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display
         {
             double[] m = new double[16];
             // Receives the last applied view matrix as 16 values, filled by the WPF control.
-            m_WPFControl.GetLatestAppliedViewMatrixArray(ref m);
+            m_WPFControl.GetLatestAppliedViewMatrixArray(out m);
 
             double[,] tempDoubleTwoDMatrix = new double[4, 4];
             for (int i = 0; i < 4; i++)

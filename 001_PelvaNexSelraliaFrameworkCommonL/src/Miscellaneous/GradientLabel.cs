@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Logging;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneous.Exceptions;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing;

@@ -1,7 +1,6 @@
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneous.Exceptions;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing;
 using Globalization = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Properties.Resources;
-using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Logging;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Graphics;
 
 namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneous
 {

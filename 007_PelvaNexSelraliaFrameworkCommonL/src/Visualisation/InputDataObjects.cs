@@ -22,7 +22,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
         Select,
         Zoom,
         ZoomToSelection,
-        TransformPart
+        TransformPart,
+        ShowViewWidth,
+        ShowKeyboardPoint
     }
 
     public enum PolyLineType
@@ -35,7 +37,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
         Silhouette,
         Visible,
         CurveGeometry,
-        SurfaceGeometry
+        SurfaceGeometry,
+        MeshedGeom,
+        UserCreated
     }
     #endregion
 }
