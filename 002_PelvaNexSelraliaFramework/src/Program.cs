@@ -98,6 +98,9 @@ namespace PelvaNex.Selralia.Framework
                     //looping forever -- we want to handle events.
                     Thread.Sleep(1000);
                 }
+                // Keeps the session instance reachable for the whole wait, so its finalizer cannot
+                // drop the session count to zero and make the next instance restart the kernel.
+                GC.KeepAlive(ps);
             }
             catch (Exception ex)
             {

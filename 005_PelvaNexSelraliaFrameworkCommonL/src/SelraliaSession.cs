@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.Exceptions;
-using PelvaNex.Selralia.Framework.CommonLibraries.ExceptionManager;
 using CommonLibResource = PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.Properties.Resource;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing;
 using PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFrustrum;

@@ -74,7 +74,7 @@ namespace PelvaNex.Selralia.Workshop.Launcher
                 FileInfo fileInfo = new FileInfo(path);
                 // Framework.Core.exe is expected in the same folder as this launcher, whatever the
                 // working directory is.
-                string frameworkApp = fileInfo.Directory.FullName + "\\Framework.Core.exe";
+                string frameworkApp = Path.Combine(fileInfo.Directory.FullName, "Framework.Core.exe");
 
                 // The arguments are passed on as the string the parser rebuilds from them, not as
                 // raw text.

@@ -200,19 +200,19 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFru
 
                 // lntp[3] chooses the base polyline type. Segment type then overrides it, so a
                 // wireframe or shaded segment wins over whatever lntp[3] said.
-                PolyLineType polyLineType = PolyLineType.Sketch;
+                PolyLineType polyLineType = PolyLineType.Visible;
 
                 if (lntp[3] == 1006)
                 {
-                    polyLineType = PolyLineType.Sketch;
+                    polyLineType = PolyLineType.Visible;
                 }
                 else if (lntp[3] == 1008)
                 {
-                    polyLineType = PolyLineType.Sketch;
+                    polyLineType = PolyLineType.Visible;
                 }
                 else if (lntp[3] == 1009)
                 {
-                    polyLineType = PolyLineType.Plane;
+                    polyLineType = PolyLineType.Geometry;
                 }
                 else if (lntp[3] == 1007)
                 {
@@ -223,11 +223,11 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFru
                     || segtyp == 2020
                     || segtyp == 2021)
                 {
-                    polyLineType = PolyLineType.Tri_Wireframe;
+                    polyLineType = PolyLineType.FacetEdge;
                 }
                 if (segtyp == 2007)
                 {
-                    polyLineType = PolyLineType.Shaded;
+                    polyLineType = PolyLineType.MeshedGeom;
                 }
 
                 //Extract the points

@@ -206,16 +206,25 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application
       {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
       
-        // Entries are joined with no separator between them. For example, name "a" with value "1"
-        // and name "b" with value "2" give /a"1"/b"2".
+        // Entries are separated by a space, and a value follows its name after "=", so the
+        // string parses back to the same entries. For example, name "a" with value "1" and
+        // name "b" with value "2" give /a="1" /b="2".
         for (int i = 0; i < m_Parameters.Count; i++)
         {
+          if (i > 0)
+          {
+            sb.Append(" ");
+          }
           if (m_Parameters[i].ArgumentName != "")
           {
             sb.Append("/" + m_Parameters[i].ArgumentName);
           }    
           if (m_Parameters[i].ArgumentValue != "")
           {
+            if (m_Parameters[i].ArgumentName != "")
+            {
+              sb.Append("=");
+            }
             sb.Append("\"" + m_Parameters[i].ArgumentValue + "\"");
           }
         }
