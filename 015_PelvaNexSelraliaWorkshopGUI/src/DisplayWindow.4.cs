@@ -410,7 +410,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     else if ((int)entityClass == TopolClassFace)
                     {
                         // The entity tag is cast to int so it can be compared with the
-                        // DatabaseIndices of the facet collections and the DatabaseIndex of the
+                        // entity IDs of the facet collections and the first entity ID of the
                         // polylines.
                         colourChangedFaces.Add((int)m_PickedEntities[pick]);
                         facesChanged = true;
@@ -477,15 +477,14 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 for (int face = 0; face < colourChangedFaces.Count; face++)
                 {
                     // FindIndex is used only for its side effect. The first collection whose
-                    // DatabaseIndices contain the face tag is recoloured, and the search stops
+                    // entity IDs contain the face tag is recoloured, and the search stops
                     // there, so the face is coloured in at most one collection.
                     m_facetRepresentationCollectionsRef.FindIndex(collection =>
                         {
-                            int index = collection.DatabaseIndices.FindIndex(
-                                item => item == colourChangedFaces[face]);
+                            int index = Array.IndexOf(collection.ItemEntityIDs, colourChangedFaces[face]);
                             if (index >= 0)
                             {
-                                collection.SetColourWithColourVertices(colour);
+                                collection.ItemColour = colour;
                                 return true;
                             }
                             return false;
@@ -502,9 +501,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     // recoloured. The returned list is discarded.
                     m_lineRepresentationCollectionsRef.FindAll(polyLine =>
                         {
-                            if (polyLine.DatabaseIndex == colourChangedEdges[edge])
+                            if (polyLine.GetFirstEntityID() == colourChangedEdges[edge])
                             {
-                                polyLine.Colour = colour;
+                                polyLine.ItemColour = colour;
                                 return true;
                             }
                             return false;

@@ -48,8 +48,8 @@ public static partial class BODY {
   public struct boolean_o_t { public boolean_function_t function; public LOGICAL_t allow_disjoint, selective_merge, merge_imprinted; public boolean_o_t(bool d) { this = default; } }
   public struct transform_o_t { public transform_o_t(bool d) {} }
   public struct pick_topols_o_t { public LOGICAL_t is_curve_chord_ang, is_curve_chord_tol; public double curve_chord_ang, curve_chord_tol, max_edge_dist, max_vertex_dist; public int max_faces, max_edges, max_vertices; public pick_topols_o_t(bool d) { this = default; } }
-  public struct pick_topols_item_t { public double distance; }
-  public unsafe struct pick_topols_r_t { public int n_edges, n_vertices; public pick_topols_item_t* edges, vertices; /* missing PickEntities() will also need face/entity fields */ }
+  public struct pick_topols_item_t { public TOPOL_t entity; public int index; public double distance; public VECTOR_t position; }
+  public unsafe struct pick_topols_r_t { public int n_faces, n_edges, n_vertices; public pick_topols_item_t* faces, edges, vertices; }
 }
 public static partial class TOPOL {
   public struct eval_mass_props_o_t { public mass_bound_t bound; public mass_t mass; public LOGICAL_t use_facets; public double facet_tol; public mass_periphery_t periphery; public eval_mass_props_o_t(bool d) { this = default; } }
@@ -75,7 +75,7 @@ public static partial class TOPOL {
 public static partial class SESSION {
   public struct start_o_t { public start_o_t(bool d) {} }
   public struct smp_o_t { public thread_t thread_format; public int n_threads; public smp_o_t(bool d) { thread_format = 0; n_threads = 0; } }
-  public struct kernel_version_t { }
+  public struct kernel_version_t { public int major_version, minor_version, build; }
   public struct frustrum_t { public FSTART.f_t fstart; public FSTOP.f_t fstop; public FABORT.f_t fabort; public FMALLO.f_t fmallo; public FMFREE.f_t fmfree; public FFOPRD.f_t ffoprd; public UCOPRD.f_t ucoprd; public FFREAD.f_t ffread; public FFOPWR.f_t ffopwr; public UCOPWR.f_t ucopwr; public FFWRIT.f_t ffwrit; public FFCLOS.f_t ffclos; public GOOPSG.f_t goopsg; public GOCLSG.f_t goclsg; public GOSGMT.f_t gosgmt; }
 }
 public static partial class MEMORY {

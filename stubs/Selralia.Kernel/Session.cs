@@ -28,7 +28,12 @@ public static partial class SESSION {
   public static code_t set_unicode(LOGICAL_t l) { Model.Unicode = l; return code_t.no_errors; }
   public static code_t register_frustrum(frustrum_t f) { Model.Frustrum = f; return code_t.no_errors; }
   public static unsafe code_t set_smp(smp_o_t* o) => o->n_threads < 0 ? code_t.PK_ERROR_bad_value : code_t.no_errors;
-  public static unsafe code_t ask_kernel_version(kernel_version_t* v) { *v = new kernel_version_t(); return code_t.no_errors; }
+  /// <summary>Version of the stand-in: its assembly version.</summary>
+  public static unsafe code_t ask_kernel_version(kernel_version_t* v) {
+    Version a = typeof(Model).Assembly.GetName().Version;
+    *v = new kernel_version_t { major_version = a.Major, minor_version = a.Minor, build = a.Build };
+    return code_t.no_errors;
+  }
   public static unsafe code_t ask_curr_partition(PARTITION_t* p) { *p = new PARTITION_t(Model.Partition); return code_t.no_errors; }
   public static code_t set_general_topology(LOGICAL_t l) { Model.GeneralTopology = l; return code_t.no_errors; }
   public static code_t set_journalling(LOGICAL_t l) { Model.Journalling = l; return code_t.no_errors; }

@@ -614,5 +614,153 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
                     ex);
             }
         }
+
+        /// <summary>
+        /// Returns the bodies of an assembly at every level, taken from a level assembly that is
+        /// deleted again afterwards.
+        /// </summary>
+        /// <param name="assembly">The assembly to take the bodies from.</param>
+        /// <returns>The bodies of the assembly.</returns>
+        /// <exception cref="SelraliaUtilityException">
+        /// SelraliaUtilityException will be thrown if the bodies of the assembly cannot be found.
+        /// </exception>
+        public static unsafe BODY_t[] GetBodiesFromAssembly(ASSEMBLY_t assembly)
+        {
+            try
+            {
+                ERROR.code_t error = ERROR.code_t.no_errors;
+                List<BODY_t> bodies = new List<BODY_t>();
+
+                // The level assembly holds every part of the assembly directly
+                ASSEMBLY_t levelAssembly = (ASSEMBLY_t)ENTITY_t.@null;
+                error = ASSEMBLY.make_level_assembly(assembly, &levelAssembly);
+                if (error != ERROR.code_t.no_errors)
+                {
+                    throw new SelraliaUtilityException(
+                        string.Empty,
+                        Resource.CouldNotMakeLevelAssemblyDebug);
+                }
+
+                int partCount = 0;
+                PART_t* parts = null;
+                error = ASSEMBLY.ask_parts(levelAssembly, &partCount, &parts);
+                if (error != ERROR.code_t.no_errors)
+                {
+                    throw new SelraliaUtilityException(
+                        string.Empty,
+                        Resource.CouldNotGetPartsFromAssemblyDebug);
+                }
+
+                // Only the parts that are bodies are returned
+                for (int i = 0; i < partCount; i++)
+                {
+                    if (GetEntityClass(parts[i]) == CLASS_t.BODY)
+                    {
+                        bodies.Add((BODY_t)parts[i]);
+                    }
+                }
+
+                if (partCount > 0)
+                {
+                    error = MEMORY.free(parts);
+                    if (error != ERROR.code_t.no_errors)
+                    {
+                        throw new SelraliaUtilityException(
+                            string.Empty,
+                            Resource.CouldNotFreeMemoryDebug);
+                    }
+                }
+
+                // The level assembly was only needed to find the parts
+                ENTITY_t levelAssemblyEntity = levelAssembly;
+                error = ENTITY.delete(1, &levelAssemblyEntity);
+                if (error != ERROR.code_t.no_errors)
+                {
+                    throw new SelraliaUtilityException(
+                        string.Empty,
+                        Resource.CouldNotDeleteEntityDebug);
+                }
+
+                return bodies.ToArray();
+            }
+            catch (Exception ex)
+            {
+                throw new SelraliaUtilityException(
+                    Resource.CouldNotGetBodiesFromAssembly,
+                    Resource.CouldNotGetBodiesFromAssemblyDebug,
+                    ex);
+            }
+        }
+
+        /// <summary>
+        /// Attaches the colour to an entity as its colour attribute (red, green and blue from 0 to
+        /// 1), replacing the colour it had. Only bodies, regions, shells, faces and edges take a
+        /// colour; for other classes nothing is attached.
+        /// </summary>
+        /// <param name="entity">The entity to colour.</param>
+        /// <param name="entityClass">The class of the entity.</param>
+        /// <param name="colour">The colour to attach.</param>
+        /// <param name="attributeAttached">Set to whether the colour attribute was attached.</param>
+        /// <exception cref="SelraliaUtilityException">
+        /// SelraliaUtilityException will be thrown if the attribute cannot be found, created or set.
+        /// </exception>
+        public static unsafe void AttachColourAttribToEntity(ENTITY_t entity, CLASS_t entityClass, Color colour, ref bool attributeAttached)
+        {
+            try
+            {
+                attributeAttached = false;
+
+                if (entityClass != CLASS_t.body && entityClass != CLASS_t.region && entityClass != CLASS_t.shell &&
+                    entityClass != CLASS_t.face && entityClass != CLASS_t.edge)
+                {
+                    return;
+                }
+
+                ERROR.code_t error = ERROR.code_t.no_errors;
+                ATTDEF_t colourAttdef = AttdefUtilities.GetColourAttributeDefinition();
+
+                // An existing colour attribute is reused, otherwise a new one is created
+                ATTRIB_t colourAttrib = (ATTRIB_t)ENTITY_t.@null;
+                error = ENTITY.ask_first_attrib(entity, colourAttdef, &colourAttrib);
+                if (error != ERROR.code_t.no_errors)
+                {
+                    throw new SelraliaUtilityException(
+                        string.Empty,
+                        Resource.CouldNotAskFirstAttribDebug);
+                }
+
+                if (colourAttrib == ENTITY_t.@null)
+                {
+                    error = ATTRIB.create_empty(entity, colourAttdef, &colourAttrib);
+                    if (error != ERROR.code_t.no_errors)
+                    {
+                        throw new SelraliaUtilityException(
+                            string.Empty,
+                            Resource.CouldNotCreateAttribDebug);
+                    }
+                }
+
+                double* colourValues = stackalloc double[3];
+                colourValues[0] = colour.R / 255.0;
+                colourValues[1] = colour.G / 255.0;
+                colourValues[2] = colour.B / 255.0;
+                error = ATTRIB.set_doubles(colourAttrib, 0, 3, colourValues);
+                if (error != ERROR.code_t.no_errors)
+                {
+                    throw new SelraliaUtilityException(
+                        string.Empty,
+                        Resource.CouldNotSetAttribDoublesDebug);
+                }
+
+                attributeAttached = true;
+            }
+            catch (Exception ex)
+            {
+                throw new SelraliaUtilityException(
+                    Resource.CouldNotAttachColourAtribToEntity,
+                    Resource.CouldNotAttachColourAtribToEntityDebug,
+                    ex);
+            }
+        }
     }
 }

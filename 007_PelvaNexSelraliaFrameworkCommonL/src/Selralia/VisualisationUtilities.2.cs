@@ -873,57 +873,98 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
                 {
                     interval.value[1] = 500.0;
                 }
-                // The midpoint is taken in parameter space, halfway through the interval. It is
-                // not the arc-length midpoint.
-                double midParam = interval.value[0] + ((interval.value[1] - interval.value[0]) / 2.0);
-                VECTOR_t[] startVectors = new VECTOR_t[2];
-                fixed (VECTOR_t* startVectorsPtr = startVectors)
-                {
-                    errorCode = CURVE.eval(curve, interval.value[0], 1, startVectorsPtr);
-                }
-                VECTOR_t start = startVectors[0];
-                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
-                {
-                    throw new SelraliaUtilityException("", Resource.CouldNotGetPointOnTheCurveDebug);
-                }
-                VECTOR_t[] midVectors = new VECTOR_t[1];
-                VECTOR_t tangent;
-                fixed (VECTOR_t* midVectorsPtr = midVectors)
-                {
-                    errorCode = CURVE.eval_with_tangent(curve, midParam, 0, midVectorsPtr, &tangent);
-                }
-                VECTOR_t mid = midVectors[0];
-                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
-                {
-                    throw new SelraliaUtilityException("", Resource.CouldNotGetPointOnTheCurveDebug);
-                }
-                VECTOR1_t tangentDirection = new VECTOR1_t(tangent.coord[0], tangent.coord[1], tangent.coord[2]);
-                VECTOR_t origin = new VECTOR_t(0.0, 0.0, 0.0);
-                VECTOR1_t perpendicularVector = new VECTOR1_t();
-                // This asks for a unit vector perpendicular to the tangent, which sets the
-                // sideways spread of the arrowhead.
-                errorCode = VECTOR.perpendicular(tangentDirection, origin, &perpendicularVector);
-                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
-                {
-                    throw new SelraliaUtilityException("", Resource.CouldNotCalculatePerpendicularVectorDebug);
-                }
-                Vertex arrowPoint = new Vertex(null, mid.coord[0], mid.coord[1], mid.coord[2], null, Color.Empty);
-                Vertex startPoint = new Vertex(null, start.coord[0], start.coord[1], start.coord[2], null, Color.Empty);
-                double distanceBetweenPoints = Vertex.GetDistanceBetweenPoints(arrowPoint, startPoint);
-                // Each head stroke runs from the curve's mid-parameter point along −tangent ± the
-                // perpendicular. Its size is 0.1 of the straight distance from the curve start to
-                // that midpoint. For example, with a distance of 20, each stroke is 2 × (−t ± p).
-                Vertex headPoint1 = new Vertex(null, arrowPoint.X + ((0.1 * distanceBetweenPoints) * (-tangent.coord[0] + perpendicularVector.coord[0])), arrowPoint.Y + ((0.1 * distanceBetweenPoints) * (-tangent.coord[1] + perpendicularVector.coord[1])), arrowPoint.Z + ((0.1 * distanceBetweenPoints) * (-tangent.coord[2] + perpendicularVector.coord[2])), null, Color.Empty);
-                Vertex headPoint2 = new Vertex(null, arrowPoint.X + ((0.1 * distanceBetweenPoints) * (-tangent.coord[0] - perpendicularVector.coord[0])), arrowPoint.Y + ((0.1 * distanceBetweenPoints) * (-tangent.coord[1] - perpendicularVector.coord[1])), arrowPoint.Z + ((0.1 * distanceBetweenPoints) * (-tangent.coord[2] - perpendicularVector.coord[2])), null, Color.Empty);
-                list.Add(new PolyLine(new int[] { (int) curve }, new Vertex[] { arrowPoint, headPoint1 }, Color.Empty, PolyLineType.CurveGeometry));
-                list.Add(new PolyLine(new int[] { (int) curve }, new Vertex[] { arrowPoint, headPoint2 }, Color.Empty, PolyLineType.CurveGeometry));
-                return list.ToArray();
+                return CreateDirectionArrow(curve, interval, (int) curve);
             }
             catch (Exception exception)
             {
                 SelraliaUtilityException exception2 = new SelraliaUtilityException(Resource.CouldNotCreateCurveDirectionArrow, Resource.CouldNotCreateCurveDirectionArrowDebug, exception);
                 throw exception2;
             }
+        }
+
+        /// <summary>
+        /// This returns two strokes forming an arrowhead at the edge's mid-parameter point,
+        /// pointing along the tangent of its curve.
+        /// </summary>
+        public static unsafe PolyLine[] CreateEdgeDirectionArrow(EDGE_t edge)
+        {
+            try
+            {
+                ERROR.code_t errorCode = ERROR.code_t.PK_ERROR_no_errors;
+                CURVE_t curve = (CURVE_t)ENTITY_t.@null;
+                errorCode = EDGE.ask_curve(edge, &curve);
+                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                {
+                    throw new SelraliaUtilityException("", Resource.CouldNotGetEdgeCurveDebug);
+                }
+                INTERVAL_t interval;
+                errorCode = EDGE.find_interval(edge, &interval);
+                if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+                {
+                    throw new SelraliaUtilityException("", Resource.CouldNotGetCurveIntervalDebug);
+                }
+                return CreateDirectionArrow(curve, interval, (int) edge);
+            }
+            catch (Exception exception)
+            {
+                SelraliaUtilityException exception2 = new SelraliaUtilityException(Resource.CouldNotCreateEdgeDirectionArrow, Resource.CouldNotCreateEdgeDirectionArrowDebug, exception);
+                throw exception2;
+            }
+        }
+
+        /// <summary>
+        /// This returns the two strokes of an arrowhead at the middle of the interval of the
+        /// curve, tagged with the given entity.
+        /// </summary>
+        private static unsafe PolyLine[] CreateDirectionArrow(CURVE_t curve, INTERVAL_t interval, int entityID)
+        {
+            List<PolyLine> list = new List<PolyLine>();
+            ERROR.code_t errorCode = ERROR.code_t.PK_ERROR_no_errors;
+            // The midpoint is taken in parameter space, halfway through the interval. It is
+            // not the arc-length midpoint.
+            double midParam = interval.value[0] + ((interval.value[1] - interval.value[0]) / 2.0);
+            VECTOR_t[] startVectors = new VECTOR_t[2];
+            fixed (VECTOR_t* startVectorsPtr = startVectors)
+            {
+                errorCode = CURVE.eval(curve, interval.value[0], 1, startVectorsPtr);
+            }
+            VECTOR_t start = startVectors[0];
+            if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+            {
+                throw new SelraliaUtilityException("", Resource.CouldNotGetPointOnTheCurveDebug);
+            }
+            VECTOR_t[] midVectors = new VECTOR_t[1];
+            VECTOR_t tangent;
+            fixed (VECTOR_t* midVectorsPtr = midVectors)
+            {
+                errorCode = CURVE.eval_with_tangent(curve, midParam, 0, midVectorsPtr, &tangent);
+            }
+            VECTOR_t mid = midVectors[0];
+            if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+            {
+                throw new SelraliaUtilityException("", Resource.CouldNotGetPointOnTheCurveDebug);
+            }
+            VECTOR1_t tangentDirection = new VECTOR1_t(tangent.coord[0], tangent.coord[1], tangent.coord[2]);
+            VECTOR_t origin = new VECTOR_t(0.0, 0.0, 0.0);
+            VECTOR1_t perpendicularVector = new VECTOR1_t();
+            // This asks for a unit vector perpendicular to the tangent, which sets the
+            // sideways spread of the arrowhead.
+            errorCode = VECTOR.perpendicular(tangentDirection, origin, &perpendicularVector);
+            if (errorCode != ERROR.code_t.PK_ERROR_no_errors)
+            {
+                throw new SelraliaUtilityException("", Resource.CouldNotCalculatePerpendicularVectorDebug);
+            }
+            Vertex arrowPoint = new Vertex(null, mid.coord[0], mid.coord[1], mid.coord[2], null, Color.Empty);
+            Vertex startPoint = new Vertex(null, start.coord[0], start.coord[1], start.coord[2], null, Color.Empty);
+            double distanceBetweenPoints = Vertex.GetDistanceBetweenPoints(arrowPoint, startPoint);
+            // Each head stroke runs from the curve's mid-parameter point along −tangent ± the
+            // perpendicular. Its size is 0.1 of the straight distance from the curve start to
+            // that midpoint. For example, with a distance of 20, each stroke is 2 × (−t ± p).
+            Vertex headPoint1 = new Vertex(null, arrowPoint.X + ((0.1 * distanceBetweenPoints) * (-tangent.coord[0] + perpendicularVector.coord[0])), arrowPoint.Y + ((0.1 * distanceBetweenPoints) * (-tangent.coord[1] + perpendicularVector.coord[1])), arrowPoint.Z + ((0.1 * distanceBetweenPoints) * (-tangent.coord[2] + perpendicularVector.coord[2])), null, Color.Empty);
+            Vertex headPoint2 = new Vertex(null, arrowPoint.X + ((0.1 * distanceBetweenPoints) * (-tangent.coord[0] - perpendicularVector.coord[0])), arrowPoint.Y + ((0.1 * distanceBetweenPoints) * (-tangent.coord[1] - perpendicularVector.coord[1])), arrowPoint.Z + ((0.1 * distanceBetweenPoints) * (-tangent.coord[2] - perpendicularVector.coord[2])), null, Color.Empty);
+            list.Add(new PolyLine(new int[] { entityID }, new Vertex[] { arrowPoint, headPoint1 }, Color.Empty, PolyLineType.CurveGeometry));
+            list.Add(new PolyLine(new int[] { entityID }, new Vertex[] { arrowPoint, headPoint2 }, Color.Empty, PolyLineType.CurveGeometry));
+            return list.ToArray();
         }
 
         /// <summary>
