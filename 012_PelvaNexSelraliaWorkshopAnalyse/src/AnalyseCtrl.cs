@@ -1587,6 +1587,70 @@ namespace PelvaNex.Selralia.Workshop.Analyse
         }
 
         /// <summary>
+        /// Composes the transforms of the instance nodes above the given node, innermost first, so
+        /// that an entity reached through assembly instances is placed as in the assembly.
+        /// </summary>
+        /// <returns>The composed transform, or the null transform if no instance above the node has one</returns>
+        private unsafe TRANSF_t GetNodeTransform(TreeNode node)
+        {
+            try
+            {
+                ERROR.code_t error = ERROR.code_t.no_errors;
+                TRANSF_t nodeTransf = (TRANSF_t)ENTITY_t.@null;
+                bool isComposedTransf = false;
+
+                for (TreeNode parent = node.Parent; parent != null; parent = parent.Parent)
+                {
+                    if (parent.Tag == null || ((Pair<int, CLASS_t>)parent.Tag).Second != CLASS_t.INSTANCE)
+                        continue;
+
+                    INSTANCE_sf_t instanceSF = new INSTANCE_sf_t();
+                    error = INSTANCE.ask(new INSTANCE_t(((Pair<int, CLASS_t>)parent.Tag).First), &instanceSF);
+                    if (error != ERROR.code_t.no_errors)
+                        throw new Exceptions.AnalyseException("", Properties.Resource.CouldNotGetInstanceStandardFormDebug);
+
+                    // An instance without a transform places its part unchanged.
+                    if (instanceSF.transf == ENTITY_t.@null)
+                        continue;
+
+                    if (nodeTransf == ENTITY_t.@null)
+                    {
+                        nodeTransf = instanceSF.transf;
+                    }
+                    else
+                    {
+                        // The inner transform is applied first, then the one of the enclosing instance:
+                        TRANSF_t combinedTransf = (TRANSF_t)ENTITY_t.@null;
+                        error = TRANSF.transform(nodeTransf, instanceSF.transf, &combinedTransf);
+                        if (error != ERROR.code_t.no_errors)
+                            throw new Exceptions.AnalyseException("", Properties.Resource.CouldNotCombineTransformsDebug);
+
+                        // A transform composed on the way up is temporary once it has been combined again:
+                        if (isComposedTransf)
+                        {
+                            ENTITY_t[] temporaryTransfs = new ENTITY_t[] { nodeTransf };
+                            fixed (ENTITY_t* temporaryTransfsPtr = temporaryTransfs)
+                            {
+                                error = ENTITY.delete(1, temporaryTransfsPtr);
+                            }
+                            if (error != ERROR.code_t.no_errors)
+                                throw new Exceptions.AnalyseException("", Properties.Resource.CouldNotDeleteTemporaryEntitiesDebug);
+                        }
+
+                        nodeTransf = combinedTransf;
+                        isComposedTransf = true;
+                    }
+                }
+
+                return nodeTransf;
+            }
+            catch (Exception ex)
+            {
+                throw new Exceptions.AnalyseException(Properties.Resource.CouldNotGetNodeTransform, Properties.Resource.CouldNotGetNodeTransformDebug, ex);
+            }
+        }
+
+        /// <summary>
         /// Resizes the bounds of the control so that it is positioned in the top left of the screen.
         /// </summary>
         private void ResizeCtrl()
@@ -1692,14 +1756,14 @@ namespace PelvaNex.Selralia.Workshop.Analyse
                     if (m_ContextMenuTreeNode.Tag != null)
                     {
                         ENTITY_t zoomableEntity = new ENTITY_t(((Pair<int, CLASS_t>)m_ContextMenuTreeNode.Tag).First);
-                        // ShowEntity receives a one-element entity array and a null names array.
-                        PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.ShowEntity, new PluginEventArgument(new Pair<ENTITY_t[], string[]>(new ENTITY_t[] { zoomableEntity }, null))));
+                        // ZoomToEntity receives the entity with the transform of its place in the tree.
+                        PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.ZoomToEntity, new PluginEventArgument(new Pair<ENTITY_t, TRANSF_t>(zoomableEntity, GetNodeTransform(m_ContextMenuTreeNode)))));
                     }
                 }
             }
             catch (Exception ex)
             {
-                ExceptionManagerInterface.RaiseAndRecover(new Exceptions.AnalyseException(Properties.Resource.CouldNotZoomToAnalyseEntity, Properties.Resource.CouldNotZoomToAnalyseEntityDebug, ex));
+                ExceptionManagerInterface.RaiseAndRecover(new Exceptions.AnalyseException(Properties.Resource.CouldNotZoomToSelectedAnalyseEntity, Properties.Resource.CouldNotZoomToSelectedAnalyseEntityDebug, ex));
             }
         }
 

@@ -10,6 +10,7 @@ namespace PelvaNex.Selralia.Workshop.Analyse
     using PelvaNex.Selralia.PK_.Unsafe;
     using PelvaNex.Selralia.Workshop.Analyse.Exceptions;
     using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
+    using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;
     #endregion
 
     /// <summary>
@@ -775,14 +776,16 @@ namespace PelvaNex.Selralia.Workshop.Analyse
         }
 
         /// <summary>
-        /// No guard here: a placeholder panel sends the zero-initialised position field.
+        /// No guard here: only a panel built from a fault shows the position row. The point is
+        /// marked with no transform, as the body check selects the fault entities.
         /// </summary>
         private void positionLbl_DoubleClick(object sender, EventArgs e)
         {
             PluginManager.SendSynchronousEvent(
                 new PluginEvent(
-                    "DrawVectorPoint",
-                    new PluginEventArgument(this.m_Position)));
+                    StandardPluginEvents.MakeIndicatorPoints,
+                    new PluginEventArgument(new Pair<VECTOR_t, TRANSF_t>[] {
+                        new Pair<VECTOR_t, TRANSF_t>(new VECTOR_t(this.m_Position[0], this.m_Position[1], this.m_Position[2]), (TRANSF_t)ENTITY_t.@null) })));
         }
         #endregion
 
@@ -830,7 +833,7 @@ namespace PelvaNex.Selralia.Workshop.Analyse
             this.backgroundGradientPanel.Controls.Add(this.entity2TextLbl);
             this.backgroundGradientPanel.Controls.Add(this.entity1TextLbl);
             this.backgroundGradientPanel.Controls.Add(this.errorDescriptionLbl);
-            this.backgroundGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Vertical;
+            this.backgroundGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Linear;
             this.backgroundGradientPanel.Location = new System.Drawing.Point(0, 0);
             this.backgroundGradientPanel.Name = "backgroundGradientPanel";
             this.backgroundGradientPanel.RadialCentre = new System.Drawing.Point(0, 0);

@@ -42,7 +42,7 @@ namespace PelvaNex.Selralia.Workshop.Analyse
             this.bodyCompareTitleLabel.Location = new System.Drawing.Point(3, 0);
             this.bodyCompareTitleLabel.Name = "bodyCompareTitleLabel";
             this.bodyCompareTitleLabel.RadialCentre = new System.Drawing.Point(0, 0);
-            this.bodyCompareTitleLabel.RoundedCorners = new Corner[] { Corner.None };
+            this.bodyCompareTitleLabel.RoundedCorners = new Corner[0];
             this.bodyCompareTitleLabel.Size = new System.Drawing.Size(206, 22);
             this.bodyCompareTitleLabel.TabIndex = 1;
             this.bodyCompareTitleLabel.Text = "Body Compare";

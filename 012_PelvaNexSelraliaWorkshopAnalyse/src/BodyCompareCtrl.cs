@@ -79,7 +79,7 @@ namespace PelvaNex.Selralia.Workshop.Analyse
                 bodyCompareTitleLabel.Width = borderPanel.Width;
                 if (m_LeftLayout)
                 {
-                    bodyCompareTitleLabel.RoundedCorners = new Corner[] { Corner.None };
+                    bodyCompareTitleLabel.RoundedCorners = new Corner[0];
                 }
                 else
                 {

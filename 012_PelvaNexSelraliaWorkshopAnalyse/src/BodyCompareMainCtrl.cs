@@ -13,7 +13,6 @@ using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;
 using PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession;
 using PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Containers;
 using PelvaNex.Selralia.Framework.Plugins;
-using PelvaNex.Selralia.Framework.CommonLibraries.ExceptionManager;
 
 using PelvaNex.Selralia.Workshop.Analyse.Exceptions;
 

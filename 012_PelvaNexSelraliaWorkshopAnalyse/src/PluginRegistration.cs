@@ -7,11 +7,8 @@ using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;
 using PelvaNex.Selralia.Workshop.Analyse.Properties;
-using PelvaNex.CommonControls;
 using System.Windows.Forms;
-using PelvaNex.Selralia.Framework.ExceptionInterception;
 using PelvaNex.Selralia.Workshop.Analyse.Exceptions;
-using PelvaNex.Selralia.Classes.Primary;
 
 namespace PelvaNex.Selralia.Workshop.Analyse
 {
