@@ -250,10 +250,15 @@ internal static unsafe partial class Model {
   }
   public static byte* AllocString(string s) { byte[] b = Encoding.UTF8.GetBytes(s + "\0"); return AllocArray(b); }
   public static char* AllocUString(string s) => AllocArray((s + "\0").ToCharArray());
-  /// <summary>String of a caller's byte name: not NUL-terminated, so it stops at a 0 or a non-printable byte.</summary>
+  /// <summary>String of a caller's byte name. Callers pass a pinned managed byte[] without a terminating 0
+  /// (StringUtilities.StringToByteArray), so its length is taken from the array (the int just before the data on
+  /// .NET and Mono); the name also ends at a 0 or a non-printable byte.</summary>
   public static string Name(byte* s) {
     var sb = new StringBuilder();
-    if (s != null) for (int i = 0; i < 4096 && s[i] >= 32 && s[i] < 127; i++) sb.Append((char)s[i]);
+    if (s == null) return "";
+    int length = *(int*)(s - IntPtr.Size);
+    if (length <= 0 || length > 32767) length = 32767;
+    for (int i = 0; i < length && s[i] >= 32 && s[i] < 127; i++) sb.Append((char)s[i]);
     return sb.ToString();
   }
 
