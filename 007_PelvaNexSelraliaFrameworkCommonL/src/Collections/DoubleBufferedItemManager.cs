@@ -24,7 +24,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections
     /// publishes them.
     /// </summary>
     private int m_ActiveCtr;
-    private T[] m_ActiveArray = new T[m_StartingSize];
+    // Empty until the first swap, so readers see no items before any are published.
+    private T[] m_ActiveArray = new T[0];
     private int m_CurrActiveSize = m_StartingSize;
     
     private int m_BufferCtr;
