@@ -812,12 +812,13 @@ namespace PelvaNex.Selralia.Workshop.Boolean
             this.analysisTitleLabel.Color2 = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(144)))), ((int)(((byte)(224)))));
             this.analysisTitleLabel.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.analysisTitleLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(45)))), ((int)(((byte)(134)))));
-            this.analysisTitleLabel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Top2Bottom;
+            this.analysisTitleLabel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Linear;
             this.analysisTitleLabel.Location = new System.Drawing.Point(-2, 7);
             this.analysisTitleLabel.Name = "analysisTitleLabel";
             this.analysisTitleLabel.RadialCentre = new System.Drawing.Point(0, 0);
             this.analysisTitleLabel.RoundedCorners = new PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.Corner[] {
-        PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.Corner.Top};
+        PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.Corner.TopLeft,
+        PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.Corner.TopRight};
             this.analysisTitleLabel.Size = new System.Drawing.Size(225, 22);
             this.analysisTitleLabel.TabIndex = 82;
             this.analysisTitleLabel.Text = "Boolean";
@@ -842,7 +843,7 @@ namespace PelvaNex.Selralia.Workshop.Boolean
             this.booleanGradientPanel.Controls.Add(this.mergeImprintedCheck);
             this.booleanGradientPanel.Controls.Add(this.lblBooleanOpeartion);
             this.booleanGradientPanel.Controls.Add(this.booleanOperationCombo);
-            this.booleanGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Top2Bottom;
+            this.booleanGradientPanel.GradientStyle = PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Common.GradientType.Linear;
             this.booleanGradientPanel.Location = new System.Drawing.Point(0, 26);
             this.booleanGradientPanel.Name = "booleanGradientPanel";
             this.booleanGradientPanel.RadialCentre = new System.Drawing.Point(0, 0);
