@@ -262,6 +262,31 @@ namespace PelvaNex.Selralia.Workshop.BodyCreation
         }
 
         /// <summary>
+        /// Method to delete a rollback mark in Selralia once it is no longer needed, i.e. before a new mark is taken, after a rollback, or when the form closes
+        /// </summary>
+        /// <param name="pMark">PMARK_t - The Selralia rollback mark to be deleted</param>
+        private unsafe void deletePMark(PMARK_t pMark)
+        {
+            try
+            {
+                ERROR.code_t deleteResult = ERROR.code_t.no_errors;
+                unsafe
+                {
+                    deleteResult = PMARK.delete(1, &pMark);
+                }
+
+                if (deleteResult != ERROR.code_t.no_errors)
+                {
+                    throw new Exception(deleteResult.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new BodyCreationException(Resources.PMARKDeleteFailure, Resources.PMARKDeleteFailureDebug, ex);
+            }
+        }
+
+        /// <summary>
         /// Method to parse the dimensions textbox and convert to an array of doubles
         /// </summary>
         /// <param name="no_dims">int - the number of dimension expected</param>
