@@ -1458,9 +1458,12 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 // panels are hidden. This is how the sidebar disappears when it is empty.
                 if (currentControlWidth > 0)
                 {
-                    sideBarPanel.Visible = true;
+                    // The inner panels are shown before the sidebar, as in AddControlToSideBar:
+                    // the sidebar's window is made when it is first shown, and Mono places only
+                    // the visible children of a new window in it.
                     sideBarGradientPanel.Visible = true;
                     sideBarBorderGradientPanel.Visible = true;
+                    sideBarPanel.Visible = true;
                 }
                 else
                 {
