@@ -28,6 +28,20 @@ namespace Workshop.Tests
             PluginManager.RegisterPlugin(arg => { s_NewWindowParts = (PART_t[])((Triple<PART_t[], ENTITY_t[], string>)arg.Value.Argument).First.Clone(); return new PluginEventResult(true); }, new PluginEvent(StandardPluginEvents.CreateNewSelraliaWindow));
         }
 
+        /// <summary>
+        /// Runs a job with only this plug-in's and these tests' handlers on the GUI's events: the GUI plug-in, when
+        /// another test has registered it in this process, has no main window here and would report through a modal dialog.
+        /// </summary>
+        static void WithoutOtherGuiHandlers(Action job)
+        {
+            string[] events = { "AddControlToGUISideBar", "GetActiveWindowID", "AddPartToActiveDisplay", StandardPluginEvents.CreateNewSelraliaWindow.ToString() };
+            PluginManager.PluginEventHandler[] others = PluginManager.GetPluginEventHandlers().Where(h => events.Contains(h.EventToHandle.Name)
+                && h.EventHandler.Method.DeclaringType.Assembly != typeof(BodyCreationTests).Assembly).ToArray();
+            foreach (PluginManager.PluginEventHandler h in others) PluginManager.UnregisterPlugin(h.EventHandler, h.EventToHandle);
+            try { job(); }
+            finally { foreach (PluginManager.PluginEventHandler h in others) PluginManager.RegisterPlugin(h.EventHandler, h.EventToHandle); }
+        }
+
         /// <summary>Calls a private member of the form as its button would, unwrapping the reflection wrapper.</summary>
         static object Call(object target, string method, params object[] args)
         {
@@ -57,31 +71,34 @@ namespace Workshop.Tests
         [Fact]
         public void MenuAddsBodyCreationWhoseItemShowsThePanelThatOpensTheForms()
         {
-            ItemManager<MenuStripItemStruct>.ClearItems();
-            PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.GUIExtension_AddMenuExtensions));
-            MenuStripItemStruct item = ItemManager<MenuStripItemStruct>.GetItems().Single(i => i.Item.Text == "Body Creation");
-            Assert.Equal(new[] { "Modelling" }, item.ParentPath);
+            WithoutOtherGuiHandlers(() =>
+            {
+                ItemManager<MenuStripItemStruct>.ClearItems();
+                PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.GUIExtension_AddMenuExtensions));
+                MenuStripItemStruct item = ItemManager<MenuStripItemStruct>.GetItems().Single(i => i.Item.Text == "Body Creation");
+                Assert.Equal(new[] { "Modelling" }, item.ParentPath);
 
-            PluginEventResult[] clicked = PluginManager.SendSynchronousEvent(new PluginEvent(item.PluginEvent, new PluginEventArgument(item.Item)));
-            Assert.True(clicked.All(r => (bool)r.Result));
-            CreationCtrl panel = Assert.IsType<CreationCtrl>(s_SideBarControl);
+                PluginEventResult[] clicked = PluginManager.SendSynchronousEvent(new PluginEvent(item.PluginEvent, new PluginEventArgument(item.Item)));
+                Assert.True(clicked.All(r => (bool)r.Result));
+                CreationCtrl panel = Assert.IsType<CreationCtrl>(s_SideBarControl);
 
-            // The side bar hosts the panel; a type is picked and Create pressed (Mono raises no TextChanged on a pick).
-            Form sideBar = new Form();
-            sideBar.Controls.Add(panel);
-            sideBar.Show();
-            ComboBox bodyType = panel.Controls[0].Controls.OfType<ComboBox>().Single();
-            Button create = panel.Controls[0].Controls.OfType<Button>().Single();
-            bodyType.SelectedItem = "Sphere";
-            create.PerformClick();
-            Form sphere = Application.OpenForms.OfType<CreateBody>().Single();
-            Assert.Equal("Sphere", sphere.Text);
-            bodyType.SelectedItem = "Block";
-            create.PerformClick();
-            Assert.Equal("Block", Application.OpenForms.OfType<CreateBody>().Single().Text);
-            Assert.True(sphere.IsDisposed);
-            Application.OpenForms.OfType<CreateBody>().Single().Close();
-            sideBar.Close();
+                // The side bar hosts the panel; a type is picked and Create pressed (Mono raises no TextChanged on a pick).
+                Form sideBar = new Form();
+                sideBar.Controls.Add(panel);
+                sideBar.Show();
+                ComboBox bodyType = panel.Controls[0].Controls.OfType<ComboBox>().Single();
+                Button create = panel.Controls[0].Controls.OfType<Button>().Single();
+                bodyType.SelectedItem = "Sphere";
+                create.PerformClick();
+                Form sphere = Application.OpenForms.OfType<CreateBody>().Single();
+                Assert.Equal("Sphere", sphere.Text);
+                bodyType.SelectedItem = "Block";
+                create.PerformClick();
+                Assert.Equal("Block", Application.OpenForms.OfType<CreateBody>().Single().Text);
+                Assert.True(sphere.IsDisposed);
+                Application.OpenForms.OfType<CreateBody>().Single().Close();
+                sideBar.Close();
+            });
         }
 
         [Theory]
@@ -90,17 +107,20 @@ namespace Workshop.Tests
         [InlineData("Sphere", "5", "", "", 3, 1, 0, 0)]
         public void CreateMakesTheBodyAndHandsItToANewWindow(string type, string x, string y, string z, int dimension, int faces, int edges, int vertices)
         {
-            s_NewWindowParts = null;
-            using (CreateBody form = Form(type, x, y, z, "(0, 0, 0)"))
+            WithoutOtherGuiHandlers(() =>
             {
-                Call(form, "createBodyButton_Click", null, EventArgs.Empty);
+                s_NewWindowParts = null;
+                using (CreateBody form = Form(type, x, y, z, "(0, 0, 0)"))
+                {
+                    Call(form, "createBodyButton_Click", null, EventArgs.Empty);
 
-                BODY_t body = (BODY_t)(ENTITY_t)s_NewWindowParts.Single();
-                Assert.Equal(dimension, BodyUtilities.GetBodyDimension(body));
-                Assert.Equal(faces, BodyUtilities.GetFacesFromBody(body).Length);
-                Assert.Equal(edges, BodyUtilities.GetEdgesFromBody(body).Length);
-                Assert.Equal(vertices, BodyUtilities.GetVerticesFromBody(body).Length);
-            }
+                    BODY_t body = (BODY_t)(ENTITY_t)s_NewWindowParts.Single();
+                    Assert.Equal(dimension, BodyUtilities.GetBodyDimension(body));
+                    Assert.Equal(faces, BodyUtilities.GetFacesFromBody(body).Length);
+                    Assert.Equal(edges, BodyUtilities.GetEdgesFromBody(body).Length);
+                    Assert.Equal(vertices, BodyUtilities.GetVerticesFromBody(body).Length);
+                }
+            });
         }
 
         [Fact]
