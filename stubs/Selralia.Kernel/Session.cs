@@ -121,24 +121,12 @@ public static partial class PART {
     for (int i = 0; i < n; i++) { if (!Model.IsPart(parts[i].Value)) return code_t.PK_ERROR_bad_tag; list.Add(parts[i].Value); }
     string name = Model.Name(key);
     if (name.Length == 0) return code_t.PK_ERROR_bad_value;
-    byte[] data = Encoding.UTF8.GetBytes(Model.Transmit(list));
     int guise = GuiseTransmit, format = o->transmit_format == transmit_format_t.PK_transmit_format_binary ? FormatBinary : FormatText;
-    int strid = 0, ifail = 0;
-    byte[] hdr = Encoding.ASCII.GetBytes("SCH=SELRALIA_STANDIN_1;\0");
-    fixed (byte* ph = hdr) {
-      if (Model.Unicode && Model.Frustrum.ucopwr != null) {
-        UCHAR_t[] u = Model.UName(name);
-        fixed (UCHAR_t* pu = u) ifail = Model.Frustrum.ucopwr(guise, format, pu, ph, &strid);
-      } else if (Model.Frustrum.ffopwr != null) {
-        byte[] b = Encoding.ASCII.GetBytes(name + "\0"); int len = b.Length, hlen = hdr.Length - 1;
-        fixed (byte* pb = b) Model.Frustrum.ffopwr(&guise, &format, pb, &len, ph, &hlen, &strid, &ifail);
-      } else return code_t.PK_ERROR_not_running;
-    }
+    int strid = 0;
+    int ifail = Model.OpenWrite(guise, format, name, &strid);
+    if (ifail == -1) return code_t.PK_ERROR_not_running;
     if (ifail != 0) return code_t.PK_ERROR_file_error;
-    for (int at = 0; at < data.Length && ifail == 0; at += 4096) {
-      int count = Math.Min(4096, data.Length - at);
-      fixed (byte* pd = &data[at]) Model.Frustrum.ffwrit(&guise, &strid, &count, pd, &ifail);
-    }
+    ifail = Model.WriteText(guise, strid, Model.Transmit(list));
     int action = ifail == 0 ? 1 : 2, cfail = 0;
     Model.Frustrum.ffclos(&guise, &strid, &action, &cfail);
     return ifail == 0 && cfail == 0 ? code_t.no_errors : code_t.PK_ERROR_file_error;
@@ -174,8 +162,60 @@ public static partial class PART {
 
 internal static unsafe partial class Model {
   public static ERROR.handler_f_t ErrorHandler;
+  /// <summary>Stream of the open debug report (-1 when none).</summary>
+  public static int ReportStream = -1;
+  /// <summary>Opens a file for writing through the registered frustrum (Unicode open when set); returns ifail.</summary>
+  public static int OpenWrite(int guise, int format, string name, int* strid) {
+    int ifail = 0;
+    byte[] hdr = Encoding.ASCII.GetBytes("SCH=SELRALIA_STANDIN_1;\0");
+    fixed (byte* ph = hdr) {
+      if (Unicode && Frustrum.ucopwr != null) {
+        UCHAR_t[] u = UName(name);
+        fixed (UCHAR_t* pu = u) ifail = Frustrum.ucopwr(guise, format, pu, ph, strid);
+      } else if (Frustrum.ffopwr != null) {
+        byte[] b = Encoding.ASCII.GetBytes(name + "\0"); int len = b.Length, hlen = hdr.Length - 1;
+        fixed (byte* pb = b) Frustrum.ffopwr(&guise, &format, pb, &len, ph, &hlen, strid, &ifail);
+      } else ifail = -1;
+    }
+    return ifail;
+  }
+  /// <summary>Writes text to an open stream through FFWRIT; returns ifail.</summary>
+  public static int WriteText(int guise, int strid, string text) {
+    byte[] data = Encoding.UTF8.GetBytes(text); int ifail = 0;
+    for (int at = 0; at < data.Length && ifail == 0; at += 4096) {
+      int count = Math.Min(4096, data.Length - at);
+      fixed (byte* pd = &data[at]) Frustrum.ffwrit(&guise, &strid, &count, pd, &ifail);
+    }
+    return ifail;
+  }
   /// <summary>Rollback marks: pmark tag -> key of the delta holding the model at the mark.</summary>
   public static Dictionary<int, DELTA_t> Pmarks = new Dictionary<int, DELTA_t>();
   public static UCHAR_t[] UName(string s) => (s + "\0").Select(ch => new UCHAR_t { Value = ch }).ToArray();
 }
+}
+namespace PelvaNex.Selralia.PK_DEBUG_.Unsafe {
+  using PelvaNex.Selralia.PK_.Unsafe;
+  public static partial class UNCLASSED {
+    const int GuiseDebugReport = 10, FormatText = 2;
+    /// <summary>Starts a debug report: an XML file (name not NUL-terminated) opened through the registered frustrum.</summary>
+    public static unsafe ERROR.code_t report_start(byte* file, report_start_o_t* o) {
+      if (Model.ReportStream >= 0) return ERROR.code_t.PK_ERROR_bad_value;
+      string name = Model.Name(file);
+      if (name.Length == 0) return ERROR.code_t.PK_ERROR_bad_value;
+      int strid = 0, ifail = Model.OpenWrite(GuiseDebugReport, FormatText, name, &strid);
+      if (ifail == -1) return ERROR.code_t.PK_ERROR_not_running;
+      if (ifail != 0 || Model.WriteText(GuiseDebugReport, strid, "<report>\n") != 0) return ERROR.code_t.PK_ERROR_file_error;
+      Model.ReportStream = strid;
+      return ERROR.code_t.no_errors;
+    }
+    /// <summary>Ends the debug report and closes its file.</summary>
+    public static unsafe ERROR.code_t report_stop() {
+      if (Model.ReportStream < 0) return ERROR.code_t.PK_ERROR_bad_value;
+      int guise = GuiseDebugReport, strid = Model.ReportStream, action = 1, cfail = 0;
+      int ifail = Model.WriteText(guise, strid, "</report>\n");
+      Model.Frustrum.ffclos(&guise, &strid, &action, &cfail);
+      Model.ReportStream = -1;
+      return ifail == 0 && cfail == 0 ? ERROR.code_t.no_errors : ERROR.code_t.PK_ERROR_file_error;
+    }
+  }
 }

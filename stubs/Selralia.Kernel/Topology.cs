@@ -47,6 +47,17 @@ public static partial class BODY {
     *b = new BODY_t(body.Tag); return code_t.no_errors;
   }
 
+  /// <summary>Local status the caller (015 DisplayWindow.7.cs) takes as a successful transform.</summary>
+  const int TransformedOk = 21450;
+  /// <summary>Transforms a body in place (as BODY.transform); the local status tells whether it was done.</summary>
+  public static unsafe code_t transform_2(BODY_t b, TRANSF_t t, double tol, transform_o_t* o, TOPOL.track_r_t* tr, TOPOL.local_r_t* l) {
+    int ontol;
+    code_t e = transform(b, t, tol, &ontol, null, null);
+    if (tr != null) *tr = new TOPOL.track_r_t();
+    if (l != null) l->status = e == code_t.no_errors ? TransformedOk : 0;
+    return e;
+  }
+
   /// <summary>Checks a body's topology and geometry: one fault per entity in error, none for a valid body.</summary>
   public static unsafe code_t check(BODY_t b, check_o_t* o, int* n, check_fault_t** f) {
     *n = 0; *f = null;
