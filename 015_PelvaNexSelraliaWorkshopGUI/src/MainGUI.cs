@@ -2466,8 +2466,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
                                     {
                                         PluginEventResult[] result = null;
                                         // Add entity to pickedEntities array
-                                        result = PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.GUIExtension_EntityDoubleClicked, new PluginEventArgument(new Pair<ENTITY_t, TRANSF_t>(selectedEntities[selectedEntityCount], (TRANSF_t)ENTITY_t.@null), typeof(Pair<ENTITY_t, TRANSF_t>))));
-                                        result = PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.GUIExtension_EntityClicked, new PluginEventArgument(selectedEntities[selectedEntityCount], typeof(ENTITY_t))));
+                                        result = PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.SelectEntity, new PluginEventArgument(new Pair<ENTITY_t, TRANSF_t>(selectedEntities[selectedEntityCount], (TRANSF_t)ENTITY_t.@null), typeof(Pair<ENTITY_t, TRANSF_t>))));
+                                        result = PelvaNex.Selralia.Framework.PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntitySelected, new PluginEventArgument(selectedEntities[selectedEntityCount], typeof(ENTITY_t))));
                                     }
                                 }
                             }

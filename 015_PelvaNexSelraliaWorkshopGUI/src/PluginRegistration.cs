@@ -82,6 +82,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
 					new PluginEvent(StandardPluginEvents.ShowOptionsDialog));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(ColourOptions),
 					new PluginEvent(StandardPluginEvents.ShowOptionsDialog));
+				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(MainOptions),
+					new PluginEvent(StandardPluginEvents.ShowOptionsDialog));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(GetActiveParts),
 					new PluginEvent("GetActiveParts"));
 				PluginManager.RegisterPlugin(new PluginEventHandlerDelegate(GetOpenParts),
@@ -983,6 +985,33 @@ namespace PelvaNex.Selralia.Workshop.GUI
 			result+="|MIF File (*.mif)|*.mif";
 
 			return(new PluginEventResult(result,typeof(string)));
+		}
+
+		/// <summary>
+		/// This method will add the general options control into the options dialog.
+		/// </summary>
+		/// <param name="arg">No arguments are expected for this method.</param>
+		/// <returns>Whether this event was handled.</returns>
+		public PluginEventResult MainOptions(PluginEventArgument? arg)
+		{
+			PluginEventResult result=new PluginEventResult(false,typeof(bool));
+
+			try
+			{
+				OptionsControlItemStruct options=new OptionsControlItemStruct(
+					"General",new MainOptionsCtrl());
+
+				ItemManager<OptionsControlItemStruct>.AddItem(options);
+				result.Result=true;
+			}
+			catch(Exception exception)
+			{
+				ExceptionManager.RaiseAndRecover(new CreateOptionsException(
+					Resources.CouldNotCreateMainOptionsControl,
+					Resources.CouldNotCreateMainOptionsControlDebug,exception));
+			}
+
+			return(result);
 		}
 
 		/// <summary>

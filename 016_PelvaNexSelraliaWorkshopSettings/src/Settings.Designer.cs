@@ -591,7 +591,7 @@ namespace PelvaNex.Selralia.Workshop.Settings {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("OpenGL")]
+        [global::System.Configuration.DefaultSettingValueAttribute("WPF")]
         public string ChosenRenderImplementation {
             get {
                 return ((string)(this["ChosenRenderImplementation"]));
