@@ -182,9 +182,9 @@ internal static unsafe partial class Model {
   }
 
   // ---- descriptions ----
-  /// <summary>Name of a class: its lower-case member name where it has one.</summary>
+  /// <summary>Name of a class: its shortest lower-case member name where it has one (face, not face_c).</summary>
   public static string ClassName(CLASS_t c) =>
-    Enum.GetNames(typeof(CLASS_t)).FirstOrDefault(n => (CLASS_t)Enum.Parse(typeof(CLASS_t), n) == c && n == n.ToLowerInvariant()) ?? c.ToString();
+    Enum.GetNames(typeof(CLASS_t)).Where(n => (CLASS_t)Enum.Parse(typeof(CLASS_t), n) == c && n == n.ToLowerInvariant()).OrderBy(n => n.Length).FirstOrDefault() ?? c.ToString();
   static string Tags(IEnumerable<int> tags) => string.Join(", ", tags.Where(t => t != 0).Select(t => "#" + t));
   /// <summary>Multi-line description: class, identifier, owner, children, references (#tag), numbers, name and fields.</summary>
   public static string Describe(Ent e) {
@@ -192,7 +192,7 @@ internal static unsafe partial class Model {
     sb.Append(ClassName(e.Class)).Append(" #").Append(e.Tag).Append('\n');
     sb.Append("node_id: ").Append(e.Ident).Append('\n');
     if (e.Owner != 0) sb.Append("owner: #").Append(e.Owner).Append(" (").Append(ClassName(ClassOf(e.Owner))).Append(")\n");
-    if (e.Class == CLASS_t.body) sb.Append("type: ").Append((BODY.type_t)(int)e.Data[0]).Append('\n');
+    if (e.Class == CLASS_t.body) sb.Append("type: ").Append(((BODY.type_t)(int)e.Data[0]).ToString().ToLowerInvariant()).Append('\n');
     if (e.Kids.Count > 0) sb.Append("children: ").Append(Tags(e.Kids)).Append('\n');
     if (e.Refs.Any(r => r != 0)) sb.Append("refers to: ").Append(Tags(e.Refs)).Append('\n');
     if (e.Class != CLASS_t.body && e.Data.Length > 0) sb.Append("data: ").Append(string.Join(", ", e.Data.Select(d => d.ToString("G10", inv)))).Append('\n');
