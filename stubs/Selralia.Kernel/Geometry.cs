@@ -17,19 +17,21 @@ public static partial class POINT {
 public static partial class CURVE {
   /// <summary>Parameter range: a circle 0..2pi, a line "infinite" (+-Model.Infinite).</summary>
   public static unsafe code_t ask_interval(CURVE_t c, INTERVAL_t* i) {
-    Ent x; if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle)) return code_t.PK_ERROR_bad_tag;
+    Ent x; if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle, CLASS_t.bcurve)) return code_t.PK_ERROR_bad_tag;
+    if (x.Class == CLASS_t.bcurve) { i->value[0] = x.Data[1]; i->value[1] = x.Data[2]; return code_t.no_errors; }   // Rendering.cs, make_bcurve
     bool circle = x.Class == CLASS_t.circle;
     i->value[0] = circle ? 0 : -Model.Infinite; i->value[1] = circle ? 2 * Math.PI : Model.Infinite; return code_t.no_errors;
   }
   public static unsafe code_t ask_param(CURVE_t c, PARAM_sf_t* p) {
-    Ent x; if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle)) return code_t.PK_ERROR_bad_tag;
+    Ent x; if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle, CLASS_t.bcurve)) return code_t.PK_ERROR_bad_tag;
     p->periodic = x.Class == CLASS_t.circle ? PARAM_periodic_r_t.PK_param_periodic_yes_c : 0;
     return ask_interval(c, &p->range);
   }
   public static unsafe code_t ask_part(CURVE_t c, PART_t* p) => Model.PartOf(c.Value, Model.IsCurve, p);
   /// <summary>Position and nd derivatives at t (p[0..nd]).</summary>
   public static unsafe code_t eval(CURVE_t c, double t, int nd, VECTOR_t* p) {
-    Ent x; if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle) || nd < 0) return code_t.PK_ERROR_bad_tag;
+    Ent x; if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle, CLASS_t.bcurve) || nd < 0) return code_t.PK_ERROR_bad_tag;
+    if (x.Class == CLASS_t.bcurve) x = Facets.Basis(x);
     double[] g = x.Data;
     for (int k = 0; k <= nd; k++) {
       V r;

@@ -1,7 +1,9 @@
 // Stand-in for the Selralia modelling kernel, which can't be had here: the types and functions that the project calls,
 // working on an in-memory model (see README, "Stand-ins").
 // Drawing and picking: lines and facets of faces and edges through the registered GO callbacks (render_line, render_facet),
-// facet tables (facet_2), boxes, ray picks, transforms and points; colour attributes put on picked entities.
+// facet tables (facet_2), boxes, ray picks, transforms and points; colour attributes put on picked entities; pieces of curves
+// inside a face (FACE.intersect_curve) and curves cut to an interval (CURVE.make_bcurve, class bcurve: Data = source class,
+// t0, t1, source data).
 // Faces are faceted plainly: a planar face as a fan over its first loop (right for convex faces), a sphere, cylinder or
 // cone face as a grid over its parameter range. Curves are sampled by the chord tolerance and angle the caller gives.
 // Hidden lines (render_vis_t.hloh_c) are the edges whose faces all turn away from the viewer (right for convex bodies);
@@ -36,12 +38,12 @@ internal static class Facets {
     }
     return pts;
   }
-  /// <summary>Boundary of a face's first loop, following its fins (without repeating the first point).</summary>
-  public static List<V> LoopPoints(Ent face, double chordTol, double chordAng) {
+  /// <summary>Boundary of a face's first loop (or of the given loop), following its fins (without repeating the first point).</summary>
+  public static List<V> LoopPoints(Ent face, double chordTol, double chordAng, int loop = 0) {
     var pts = new List<V>();
     List<int> loops = Model.Kids(face.Tag, CLASS_t.loop);
     if (loops.Count == 0) return pts;
-    foreach (int fin in Model.Kids(loops[0], CLASS_t.fin)) {
+    foreach (int fin in Model.Kids(loop != 0 ? loop : loops[0], CLASS_t.fin)) {
       Ent f = Model.Get(fin), edge = Model.Get(f.Refs[1]);
       List<V> e = EdgePoints(edge, chordTol, chordAng);
       if (f.Data.Length > 0 && f.Data[0] < 0) e.Reverse();
@@ -71,14 +73,8 @@ internal static class Facets {
       return tris;
     }
     if (surf.Class != CLASS_t.sphere && surf.Class != CLASS_t.cyl && surf.Class != CLASS_t.cone) return tris;
-    double u0 = 0, u1 = 2 * Math.PI, v0 = -Math.PI / 2, v1 = Math.PI / 2;
-    List<V> boundary = LoopPoints(face, chordTol, chordAng);
-    if (boundary.Count > 0) {
-      double u, v; var vs = new List<double>();
-      foreach (V p in boundary) { Param(surf, p, out u, out v); vs.Add(v); }
-      if (surf.Class != CLASS_t.sphere) { v0 = vs.Min(); v1 = vs.Max(); }
-      else if (vs.Max() - vs.Min() > 1e-9) { if (vs.Average() > 0) v0 = vs.Min(); else v1 = vs.Max(); }
-    }
+    double u0 = 0, u1 = 2 * Math.PI, v0, v1;
+    VRange(face, surf, chordTol, chordAng, out v0, out v1);
     double r = surf.Data[9];
     int nu = Math.Max(3, Spans(u1 - u0, r, chordTol, chordAng));
     int nv = surf.Class == CLASS_t.sphere ? Math.Max(2, Spans(v1 - v0, r, chordTol, chordAng)) : 1;
@@ -96,6 +92,35 @@ internal static class Facets {
       }
     return tris;
   }
+  /// <summary>Range of v (along the axis, or the latitude of a sphere) that a sphere, cylinder or cone face covers.</summary>
+  static void VRange(Ent face, Ent surf, double chordTol, double chordAng, out double v0, out double v1) {
+    v0 = -Math.PI / 2; v1 = Math.PI / 2;
+    List<V> boundary = LoopPoints(face, chordTol, chordAng);
+    if (boundary.Count > 0) {
+      double u, v; var vs = new List<double>();
+      foreach (V p in boundary) { Param(surf, p, out u, out v); vs.Add(v); }
+      if (surf.Class != CLASS_t.sphere) { v0 = vs.Min(); v1 = vs.Max(); }
+      else if (vs.Max() - vs.Min() > 1e-9) { if (vs.Average() > 0) v0 = vs.Min(); else v1 = vs.Max(); }
+    }
+  }
+  /// <summary>Whether a point of a face's surface lies in the face: inside its loops (even-odd) for a plane, within its
+  /// v range for a sphere, cylinder or cone.</summary>
+  public static bool Inside(Ent face, V p) {
+    Ent s = Model.Get(face.Refs[0]);
+    if (s.Class != CLASS_t.plane) { double u, v, v0, v1; Param(s, p, out u, out v); VRange(face, s, 0, 0, out v0, out v1); return v >= v0 - 1e-9 && v <= v1 + 1e-9; }
+    V o = new V(s.Data, 0), x = new V(s.Data, 6), y = new V(s.Data, 3).Cross(x), q = p - o;
+    bool inside = false;
+    foreach (int loop in Model.Kids(face.Tag, CLASS_t.loop)) {
+      List<V> pts = LoopPoints(face, 0, 0, loop);
+      for (int i = 0, j = pts.Count - 1; i < pts.Count; j = i++) {
+        double xi = (pts[i] - o).Dot(x), yi = (pts[i] - o).Dot(y), xj = (pts[j] - o).Dot(x), yj = (pts[j] - o).Dot(y);
+        if ((yi > q.Dot(y)) != (yj > q.Dot(y)) && q.Dot(x) < (xj - xi) * (q.Dot(y) - yi) / (yj - yi) + xi) inside = !inside;
+      }
+    }
+    return inside;
+  }
+  /// <summary>The source curve of a curve cut to an interval (make_bcurve).</summary>
+  public static Ent Basis(Ent bcurve) => new Ent { Tag = bcurve.Tag, Class = (CLASS_t)(int)bcurve.Data[0], Data = bcurve.Data.Skip(3).ToArray() };
   static void AddTri(List<Tri> tris, V[,] g, V[,] n, int a, int b, int c, int d, int e, int f, double sense) {
     Tri t = sense > 0 ? new Tri { P0 = g[a, b], P1 = g[c, d], P2 = g[e, f], N0 = n[a, b], N1 = n[c, d], N2 = n[e, f] }
                       : new Tri { P0 = g[a, b], P1 = g[e, f], P2 = g[c, d], N0 = n[a, b], N1 = n[e, f], N2 = n[c, d] };
@@ -416,6 +441,57 @@ public static partial class ATTRIB {
     if (x.Fields == null || field < 0 || field >= x.Fields.Length || !(x.Fields[field] is double[])) return code_t.PK_ERROR_bad_value;
     var v = new double[n]; for (int i = 0; i < n; i++) v[i] = values[i];
     x.Fields[field] = v;
+    return code_t.no_errors;
+  }
+}
+
+public static partial class FACE {
+  /// <summary>Where the curve enters and leaves the face over the interval, by parameter: each piece inside the face starts
+  /// with a point of type surf_start and ends with one of type surf_end (a line is only followed across the face's box).</summary>
+  public static unsafe code_t intersect_curve(FACE_t f, CURVE_t c, INTERVAL_t i, int* n, VECTOR_t** pts, UV_t** uvs, double** ts, TOPOL_t** topols, intersect_fc_t** types) {
+    *n = 0; *pts = null; *uvs = null; *ts = null; *topols = null; *types = null;
+    Ent face, curve;
+    if (!Model.Get(f.Value, out face, CLASS_t.face) || !Model.Get(c.Value, out curve, CLASS_t.line, CLASS_t.circle, CLASS_t.bcurve)) return code_t.PK_ERROR_bad_tag;
+    Ent basis = curve.Class == CLASS_t.bcurve ? Facets.Basis(curve) : curve;
+    double t0 = i.value[0], t1 = i.value[1];
+    if (basis.Class == CLASS_t.line) {
+      BOX_t box; code_t e = TOPOL.find_box(new TOPOL_t(f.Value), &box); if (e != code_t.no_errors) return e;
+      V o = new V(basis.Data, 0), d = new V(basis.Data, 3); var ps = new List<double>();
+      for (int k = 0; k < 8; k++) ps.Add((new V(box.coord[(k & 1) * 3], box.coord[1 + (k >> 1 & 1) * 3], box.coord[2 + (k >> 2) * 3]) - o).Dot(d) / d.Dot(d));
+      t0 = Math.Max(t0, ps.Min()); t1 = Math.Min(t1, ps.Max());
+    }
+    Func<double, bool> inside = t => { V p, d; return Model.CurveEval(basis, t, out p, out d) && Facets.Inside(face, p); };
+    var cuts = new List<double>(); var kinds = new List<intersect_fc_t>();
+    const int samples = 256;
+    bool was = false;
+    for (int k = 0; t1 > t0 && k <= samples; k++) {
+      double t = t0 + (t1 - t0) * k / samples; bool now = inside(t);
+      if (now != was) {
+        double a = t - (t1 - t0) / samples, b = t;
+        for (int it = 0; k > 0 && it < 40; it++) { double m = (a + b) / 2; if (inside(m) == now) b = m; else a = m; }
+        cuts.Add(k == 0 ? t : b); kinds.Add(now ? intersect_fc_t.PK_INTERSECT_surf_start_c : intersect_fc_t.PK_INTERSECT_surf_end_c);
+      }
+      was = now;
+    }
+    if (was) { cuts.Add(t1); kinds.Add(intersect_fc_t.PK_INTERSECT_surf_end_c); }
+    *n = cuts.Count;
+    if (cuts.Count == 0) return code_t.no_errors;
+    *pts = Model.AllocArray(cuts.Select(t => { V p, d; Model.CurveEval(basis, t, out p, out d); return Model.Vec(p); }).ToList());
+    *uvs = Model.AllocArray(cuts.Select(t => new UV_t(0, 0)).ToList());
+    *ts = Model.AllocArray(cuts); *topols = Model.AllocTags<TOPOL_t>(cuts.Select(t => f.Value).ToList()); *types = Model.AllocArray(kinds);
+    return code_t.no_errors;
+  }
+}
+
+public static partial class CURVE {
+  /// <summary>The curve cut to the interval, as a new curve of class bcurve (exact).</summary>
+  public static unsafe code_t make_bcurve(CURVE_t c, INTERVAL_t i, LOGICAL_t a, LOGICAL_t b, double tol, BCURVE_t* bc, LOGICAL_t* exact) {
+    Ent x;
+    if (!Model.Get(c.Value, out x, CLASS_t.line, CLASS_t.circle, CLASS_t.bcurve)) return code_t.PK_ERROR_bad_tag;
+    if (!(i.value[1] > i.value[0])) return code_t.PK_ERROR_bad_value;
+    Ent basis = x.Class == CLASS_t.bcurve ? Facets.Basis(x) : x;
+    *bc = new BCURVE_t(Model.New(CLASS_t.bcurve, 0, null, new[] { (double)(int)basis.Class, i.value[0], i.value[1] }.Concat(basis.Data).ToArray()).Tag);
+    *exact = true;
     return code_t.no_errors;
   }
 }

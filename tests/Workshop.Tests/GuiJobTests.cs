@@ -146,6 +146,19 @@ namespace Workshop.Tests
                 Assert.True(sphereFacets.Length > 20);
                 Assert.All(sphereFacets, f => Assert.Equal(5, Math.Sqrt(f.FacetStructVertex0X * f.FacetStructVertex0X + f.FacetStructVertex0Y * f.FacetStructVertex0Y + f.FacetStructVertex0Z * f.FacetStructVertex0Z), 4));
             }
+            // A face's surface hatched within the face: its iso lines cut by FACE.intersect_curve and CURVE.make_bcurve.
+            int faceCount;
+            FACE_t* faces;
+            SURF_t surface;
+            Assert.Equal(ERROR.code_t.no_errors, BODY.ask_faces(block, &faceCount, &faces));
+            Assert.Equal(ERROR.code_t.no_errors, FACE.ask_surf(faces[0], &surface));
+            BOX_t found;
+            Assert.Equal(ERROR.code_t.no_errors, TOPOL.find_box(new TOPOL_t(faces[0].Value), &found));
+            double[] box = { found.coord[0], found.coord[1], found.coord[2], found.coord[3], found.coord[4], found.coord[5] };
+            PolyLine[] hatch = VisualisationUtilities.CreatePolyLinesFromSurface(surface, 3, 3, new RenderingTolerances(), faces[0], false, true);
+            MEMORY.free(faces);
+            Assert.Equal(4 + 3 + 3, hatch.Length);   // the face's edges, then three hatch lines each way
+            Assert.All(hatch.SelectMany(l => l.Vertices), v => Assert.True(Enumerable.Range(0, 3).All(k => new[] { v.X, v.Y, v.Z }[k] >= box[k] - 1e-6 && new[] { v.X, v.Y, v.Z }[k] <= box[k + 3] + 1e-6)));
             GC.KeepAlive(session);
         }
     }
