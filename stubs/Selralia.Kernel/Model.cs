@@ -250,15 +250,11 @@ internal static unsafe partial class Model {
   }
   public static byte* AllocString(string s) { byte[] b = Encoding.UTF8.GetBytes(s + "\0"); return AllocArray(b); }
   public static char* AllocUString(string s) => AllocArray((s + "\0").ToCharArray());
-  /// <summary>String of a caller's byte name. Callers pass a pinned managed byte[] without a terminating 0
-  /// (StringUtilities.StringToByteArray), so its length is taken from the array (the int just before the data on
-  /// .NET and Mono); the name also ends at a 0 or a non-printable byte.</summary>
+  /// <summary>String of a caller's 0-terminated byte name.</summary>
   public static string Name(byte* s) {
     var sb = new StringBuilder();
     if (s == null) return "";
-    int length = *(int*)(s - IntPtr.Size);
-    if (length <= 0 || length > 32767) length = 32767;
-    for (int i = 0; i < length && s[i] >= 32 && s[i] < 127; i++) sb.Append((char)s[i]);
+    for (int i = 0; s[i] != 0; i++) sb.Append((char)s[i]);
     return sb.ToString();
   }
 

@@ -86,7 +86,7 @@ namespace Workshop.Tests
             Assert.Equal(ERROR.code_t.no_errors, ENTITY.ask_identifier(face, &identifier));
 
             string name = TempName(".x_t");
-            byte[] key = Encoding.ASCII.GetBytes(name); // not NUL-terminated, as 015 passes it
+            byte[] key = StringUtilities.StringToByteArray(name); // as 015 passes it
             PART_t part = block;
             PART.transmit_o_t transmitOptions = new PART.transmit_o_t(true);
             transmitOptions.transmit_format = transmit_format_t.PK_transmit_format_text;
@@ -119,7 +119,7 @@ namespace Workshop.Tests
         public void ReceivingAMissingFileAnswersAnErrorAndAddsNoPart()
         {
             new SelraliaSession();
-            byte[] key = Encoding.ASCII.GetBytes(TempName(".x_t"));
+            byte[] key = StringUtilities.StringToByteArray(TempName(".x_t"));
             PART.receive_o_t options = new PART.receive_o_t(true);
             int n;
             PART_t* parts;

@@ -84,8 +84,6 @@ namespace PelvaNex.Selralia.Framework.Plugins
         GUIExtension_AddMenuExtensions,
         GUIExtension_AddToolbarExtensions,
         GUIExtension_Closing,
-        GUIExtension_EntityClicked,
-        GUIExtension_EntityDoubleClicked,
         InitialiseApplication,
         MakeIndicatorPoints,
         PreGUICreationActions,

@@ -706,7 +706,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
         public static byte[] StringToByteArray(string str)
         {
             char[] chars = str.ToCharArray();
-            byte[] arr = new byte[chars.Length];
+            // One more byte for the terminating 0 that the kernel reads the name up to.
+            byte[] arr = new byte[chars.Length + 1];
 
             for (int i = 0; i < chars.Length; i++)
             {
