@@ -2,8 +2,8 @@
 // working on an in-memory model (see README, "Stand-ins").
 //
 // The stand-in's model (internal; for developers adding kernel functions in their own files of this assembly):
-// * Every API class (ENTITY, BODY, TOPOL, ...) is `static partial`: add members in a file of your own. Functions not done yet sit
-//   in Pending.cs and answer Model.NotDone; move one from there into your file when you implement it.
+// * Every API class (ENTITY, BODY, TOPOL, ...) is `static partial`, its members spread over the files by area. What the
+//   stand-in does not do answers Model.NotDone (PK_ERROR_not_implemented).
 // * Model.All: the entity table, tag -> Ent. A handle's Value is the tag (0 = null). Model.Get(tag) (null if none),
 //   Model.Get(tag, out e, classes...) (false unless it exists and has one of the classes), Model.ClassOf(tag).
 // * Ent: Tag, Class (CLASS_t), Ident (stable identifier, kept by copies and by transmit/receive), Owner, Kids (ordered child
