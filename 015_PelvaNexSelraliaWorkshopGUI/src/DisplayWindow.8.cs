@@ -110,7 +110,6 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     else if (addToSelection)
                     {
                         // Picking a selected entity with Control held takes it out of the selection
-                        index = m_PickedEntities.IndexOf(pickedEntity);
                         m_PickedEntities.RemoveAt(index);
                         m_PickedEntityTransforms.RemoveAt(index);
                         PluginManager.SendSynchronousEvent(new PluginEvent(StandardPluginEvents.EntityUnselected,

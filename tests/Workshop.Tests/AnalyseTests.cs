@@ -30,15 +30,6 @@ namespace Workshop.Tests
             PluginManager.RegisterPlugin(arg => { s_SideBarControl = ((Pair<Control, string>)arg.Value.Argument).First; return new PluginEventResult(true); }, new PluginEvent("AddControlToGUISideBar"));
         }
 
-        /// <summary>A block of x by y by z from the origin.</summary>
-        static unsafe BODY_t Block(double x, double y, double z)
-        {
-            AXIS2_sf_t basis = new AXIS2_sf_t { location = new VECTOR_t(x / 2, y / 2, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
-            BODY_t body;
-            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(x, y, z, &basis, &body));
-            return body;
-        }
-
         static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
@@ -66,7 +57,7 @@ namespace Workshop.Tests
         [Fact]
         public void AnalysisTreeOfABlockListsItsBodyFacesEdgesAndVertices()
         {
-            BODY_t block = Block(10, 20, 30);
+            BODY_t block = TestBodies.Block(10, 20, 30);
             s_ActiveParts = new PART_t[] { block };
             try
             {
@@ -83,7 +74,7 @@ namespace Workshop.Tests
         [Fact]
         public void MassPropertiesOfABlockGiveItsVolumeAndItsMiddle()
         {
-            string text = Find<TextBox>(new MassProperties(Block(10, 20, 30)), "massPropertiesTxt").Text;
+            string text = Find<TextBox>(new MassProperties(TestBodies.Block(10, 20, 30)), "massPropertiesTxt").Text;
             Assert.Contains("Total amount: 6000" + Environment.NewLine, text);
             Assert.Contains("Centre of Gravity: (5, 10, 15)", text);
             Assert.Contains("Total periphery: 2200", text);
@@ -92,7 +83,7 @@ namespace Workshop.Tests
         [Fact]
         public unsafe void EntityDetailsDescribeAFaceWithItsIdentifierAndBody()
         {
-            BODY_t block = Block(10, 20, 30);
+            BODY_t block = TestBodies.Block(10, 20, 30);
             int n; FACE_t* faces;
             Assert.Equal(ERROR.code_t.no_errors, BODY.ask_faces(block, &n, &faces));
             int face = faces[0].Value;
@@ -106,7 +97,7 @@ namespace Workshop.Tests
         public void BodyCheckReportsAValidBlock()
         {
             BodyCheck check = new BodyCheck();
-            check.Check(new PART_t[] { Block(10, 20, 30) });
+            check.Check(new PART_t[] { TestBodies.Block(10, 20, 30) });
             Assert.Equal("0/1 bodies are invalid. (Total: 0 faults)", Find<Label>(check, "checkSummaryLbl").Text);
             Assert.Equal("No Errors Found!", Find<Label>(check, "errorDescriptionLbl").Text);
         }
@@ -114,7 +105,7 @@ namespace Workshop.Tests
         [Fact]
         public void StatisticsCountTheFacesEdgesAndVerticesOfABlock()
         {
-            BODY_t block = Block(10, 20, 30);
+            BODY_t block = TestBodies.Block(10, 20, 30);
             BodyStatistics statistics = new BodyStatistics();
             statistics.BuildStatstics(new PART_t[] { block });
             ListViewItem row = Find<ListView>(statistics, "statisticsListView").Items.Cast<ListViewItem>().Single();
@@ -125,8 +116,8 @@ namespace Workshop.Tests
         public void BodyCompareOfTwoDifferentBlocksListsTheirDifferences()
         {
             BodyCompareCtrl compare = new BodyCompareCtrl();
-            compare.MasterBody = Block(10, 20, 30);
-            compare.SimilarBody = Block(10, 20, 40);
+            compare.MasterBody = TestBodies.Block(10, 20, 30);
+            compare.SimilarBody = TestBodies.Block(10, 20, 40);
             compare.IsShowingDifferences = true;
             compare.UpdateUIElements();
             string[] differences = Find<ListBox>(compare.DifferencesControl, "differencesListBox").Items.Cast<string>().ToArray();

@@ -20,15 +20,6 @@ namespace Workshop.Tests
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
-        /// <summary>A 10 x 10 x 10 block from (x, y, 0) to (x + 10, y + 10, 10).</summary>
-        static unsafe BODY_t Block(double x, double y = 0)
-        {
-            AXIS2_sf_t basis = new AXIS2_sf_t { location = new VECTOR_t(x + 5, y + 5, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
-            BODY_t body;
-            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(10, 10, 10, &basis, &body));
-            return body;
-        }
-
         /// <summary>The panel with the target picked, then the tool picked in tool mode, and the operation chosen.</summary>
         static BooleanCtrl Panel(BODY_t target, BODY_t tool, string operation)
         {
@@ -75,7 +66,7 @@ namespace Workshop.Tests
         [InlineData("Subtract", 0, 5)]
         public void BooleanOfTwoBlocksGivesTheResultBodyAndTheResultsList(string operation, double xmin, double xmax)
         {
-            BODY_t target = Block(0), tool = Block(5);
+            BODY_t target = TestBodies.Block(10, 10, 10), tool = TestBodies.Block(10, 10, 10, 5);
             PMARK_t guardPmark;
             PART_t[] results = Apply(Panel(target, tool, operation), out guardPmark);
 
@@ -92,7 +83,7 @@ namespace Workshop.Tests
         public void FailingBooleanRollsBackToTheMark()
         {
             // The tool takes a corner off the target: the remainder is no block, which the stand-in does not make.
-            BODY_t target = Block(0), tool = Block(5, 5);
+            BODY_t target = TestBodies.Block(10, 10, 10), tool = TestBodies.Block(10, 10, 10, 5, 5);
             BooleanCtrl panel = Panel(target, tool, "Subtract");
             int before = Bodies(target.Value);
             PMARK_t guardPmark;

@@ -90,9 +90,8 @@ namespace Workshop.Tests
             AXIS2_sf_t axis = new AXIS2_sf_t();
             axis.axis = new VECTOR1_t(0, 0, 1);
             axis.ref_direction = new VECTOR1_t(1, 0, 0);
+            BODY_t block = TestBodies.Block(10, 20, 30);
             BODY_t created;
-            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(10, 20, 30, &axis, &created));
-            BODY_t block = created;
             Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_sphere(5, &axis, &created));
             BODY_t sphere = created;
             TRANSF_t view = (TRANSF_t)ENTITY_t.@null;

@@ -14,16 +14,6 @@ namespace Workshop.Tests
     /// <summary>The kernel session through 005's SelraliaSession and its default frustrum (files, deltas).</summary>
     public unsafe class KernelSessionTests
     {
-        static BODY_t Block(double x, double y, double z)
-        {
-            AXIS2_sf_t axis = new AXIS2_sf_t();
-            axis.axis = new VECTOR1_t(0, 0, 1);
-            axis.ref_direction = new VECTOR1_t(1, 0, 0);
-            BODY_t block;
-            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(x, y, z, &axis, &block));
-            return block;
-        }
-
         static bool Exists(ENTITY_t entity)
         {
             LOGICAL_t exists;
@@ -44,7 +34,7 @@ namespace Workshop.Tests
             GC.WaitForPendingFinalizers();
             SelraliaSession session = new SelraliaSession();
             Assert.True(SelraliaSession.IsSessionStarted);
-            BODY_t block = Block(1, 2, 3);
+            BODY_t block = TestBodies.Block(1, 2, 3);
 
             // A file left open in the project's frustrum: FSTOP closes it.
             string name = TempName(".xmt_txt");
@@ -73,7 +63,7 @@ namespace Workshop.Tests
         public void PartTransmittedAndReceivedThroughTheFrustrumKeepsTopologyIdentifiersAndAttributes()
         {
             new SelraliaSession();
-            BODY_t block = Block(10, 20, 30);
+            BODY_t block = TestBodies.Block(10, 20, 30);
             int n;
             FACE_t* faces;
             Assert.Equal(ERROR.code_t.no_errors, BODY.ask_faces(block, &n, &faces));
@@ -131,7 +121,7 @@ namespace Workshop.Tests
         public void PMarkAndGotoRestoreTheModelThroughTheDeltaFrustrum()
         {
             new SelraliaSession();
-            BODY_t kept = Block(1, 1, 1);
+            BODY_t kept = TestBodies.Block(1, 1, 1);
             PARTITION_t partition;
             Assert.Equal(ERROR.code_t.no_errors, SESSION.ask_curr_partition(&partition));
             int usage = DeltaFrustrum.CurrentDeltaUsage;
@@ -139,7 +129,7 @@ namespace Workshop.Tests
             Assert.Equal(ERROR.code_t.no_errors, PARTITION.make_pmark(partition, &mark));
             Assert.True(DeltaFrustrum.CurrentDeltaUsage > usage);
 
-            BODY_t later = Block(2, 2, 2);
+            BODY_t later = TestBodies.Block(2, 2, 2);
             ENTITY_t deleted = kept;
             Assert.Equal(ERROR.code_t.no_errors, ENTITY.delete(1, &deleted));
             Assert.False(Exists(kept));
