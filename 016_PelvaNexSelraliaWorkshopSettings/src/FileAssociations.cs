@@ -48,7 +48,9 @@ namespace PelvaNex.Selralia.Workshop.Settings
 
                 // The permission covers both the extension key and the shared handler key, since
                 // both are rewritten below.
-                RegistryPermission rp1 = new RegistryPermission(RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, @"HKEY_CLASSES_ROOT\" + extension + ";HKEY_CLASSES_ROOT\\Workshop.Net");
+                string registryPaths = @"HKEY_CLASSES_ROOT\" + extension + ";HKEY_CLASSES_ROOT\\Workshop.Net";
+                RegistryPermission rp1 = new RegistryPermission(RegistryPermissionAccess.Read, registryPaths);
+                rp1.AddPathList(RegistryPermissionAccess.Write, registryPaths);
                 bool hasPerm = false;
                 try
                 {

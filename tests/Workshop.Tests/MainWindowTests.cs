@@ -1,9 +1,14 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using Microsoft.Win32;
+using PelvaNex.Selralia.Framework.Plugins;
 using PelvaNex.Selralia.Workshop.GUI;
 using Xunit;
 using Assert = Xunit.Assert;
+using PluginManager = PelvaNex.Selralia.Framework.PluginManager;
 
 namespace Workshop.Tests
 {
@@ -53,6 +58,38 @@ namespace Workshop.Tests
             finally
             {
                 Utilities.SetWorkshopSetting("DocumentIconFile", icon);
+            }
+        }
+
+        [Fact]
+        public void RegisterFileAssociationsEventPointsTheWorkshopExtensionsAtTheProgram()
+        {
+            // What Tools > Options > General > Set File Associations sends; sent on its own thread, since a failure
+            // shows a modal error dialog.
+            PluginEventResult[] results = null;
+            Thread sender = new Thread(() => results = PluginManager.SendSynchronousEvent(new PluginEvent("RegisterFileAssociations")));
+            sender.IsBackground = true;
+            sender.Start();
+            try
+            {
+                Assert.True(sender.Join(60000), "the registration failed and shows its error");
+                Assert.NotEmpty(results);
+                Assert.All(results, r => Assert.Equal(true, r.Result));
+                using (RegistryKey extension = Registry.ClassesRoot.OpenSubKey(".x_t"))
+                {
+                    Assert.Equal("Workshop.Net", extension.GetValue(""));
+                }
+                using (RegistryKey command = Registry.ClassesRoot.OpenSubKey(@"Workshop.Net\Shell\Open\command"))
+                {
+                    Assert.Equal("\"" + Assembly.GetEntryAssembly().Location + "\" \"%1\"", command.GetValue(""));
+                }
+            }
+            finally
+            {
+                foreach (string key in new[] { ".xmt_txt", ".xmt_bin", ".x_t", ".x_b", "Workshop.Net" })
+                {
+                    Registry.ClassesRoot.DeleteSubKeyTree(key, false);
+                }
             }
         }
     }
