@@ -94,8 +94,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display
 
             this.m_WPFControl.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.Wrapper_MouseDoubleClick);
             // Both the tunnelling preview and the bubbling double click route to the same handler,
-            // so one double click can reach listeners twice. OnMouseDoubleClick below adds the
-            // Windows Forms path as well.
+            // which ignores the preview so one double click reaches listeners once. OnMouseDoubleClick
+            // below adds the Windows Forms path as well.
             this.m_WPFControl.PreviewMouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.Wrapper_MouseDoubleClick);
 
             this.m_WPFControl.MouseLeave += new System.Windows.Input.MouseEventHandler(this.Wrapper_MouseLeave);
@@ -195,6 +195,11 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Display
         /// containing the event data.</param>
         private void Wrapper_MouseDoubleClick(object sender, EventArgs args)
         {
+                System.Windows.RoutedEventArgs routedArgs = args as System.Windows.RoutedEventArgs;
+                if (routedArgs != null && routedArgs.RoutedEvent == System.Windows.Controls.Control.PreviewMouseDoubleClickEvent)
+                {
+                    return;
+                }
             
                 if (this.m_GLControlEvents != null)
                 {
