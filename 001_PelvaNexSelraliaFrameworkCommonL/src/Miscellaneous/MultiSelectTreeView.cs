@@ -288,6 +288,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
 
                     // Work out the range selection.
                     TreeNode parent = e.Node.Parent;
+                    TreeNodeCollection siblings = (parent != null) ? parent.Nodes : this.Nodes;
 
                     // first scan for the last selected node below this one, but in
                     // the same level.
@@ -297,15 +298,15 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
                     // selected sibling exists, the range is just e.Node itself.
                     TreeNode lastNodeSelectedAbove = e.Node;
 
-                    if (parent != null) {
+                    if (siblings != null) {
                         // The scan looks first for the nearest selected sibling after the clicked
                         // node. Only if there is none does it search before the node.
-                        for (int i = e.Node.Index + 1; i < parent.Nodes.Count; i++) {
+                        for (int i = e.Node.Index + 1; i < siblings.Count; i++) {
                             if (m_SelectedTreeNodes.Contains(
-                                parent.Nodes[i]) == true) {
+                                siblings[i]) == true) {
 
                                 lastNodeSelectedBelow =
-                                    parent.Nodes[i];
+                                    siblings[i];
 
                                 break;
                             }
@@ -319,10 +320,10 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
 
                             for (int i = e.Node.Index - 1; i >= 0; i--) {
                                 if (m_SelectedTreeNodes.Contains(
-                                    parent.Nodes[i]) == true) {
+                                    siblings[i]) == true) {
 
                                     lastNodeSelectedAbove =
-                                        parent.Nodes[i];
+                                        siblings[i];
 
                                     break;
                                 }
@@ -332,19 +333,20 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
                         // if we've found a last node selected above or below, we'll 
                         // do the shift + ctrl thing.
                         if (lastNodeSelectedAbove != null) {
-                            // Nodes already in the range are added again, so SelectedNodes can
-                            // hold duplicates after Ctrl+Shift. No unselect events are raised
-                            // here.
+                            // Nodes already in the selection are not added again. No unselect
+                            // events are raised here.
                             for (int i = lastNodeSelectedAbove.Index;
                                      i <= lastNodeSelectedBelow.Index;
                                      i++) {
 
                                 // add to the selected nodes
-                                m_SelectedTreeNodes.Add(
-                                                parent.Nodes[i]);
+                                if (!m_SelectedTreeNodes.Contains(siblings[i])) {
+                                    m_SelectedTreeNodes.Add(
+                                                siblings[i]);
+                                }
 
                                 m_NewlySelectedTreeNodes.Add(
-                                                parent.Nodes[i]);
+                                                siblings[i]);
                             }
 
                             m_LastSelectedNode = e.Node;
@@ -385,40 +387,41 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
 
                     // scan before the last node selected.
                     TreeNode parent = e.Node.Parent;
+                    TreeNodeCollection siblings = (parent != null) ? parent.Nodes : this.Nodes;
 
                     // first scan for the node selected just before this one.
                     TreeNode firstNodeSelected = e.Node;
 
                     TreeNode lastNodeSelected = null;
 
-                    if (parent != null) {
+                    if (siblings != null) {
 
                         // first check immediately before this node.
                         if (e.Node.Index > 0 &&
                             m_SelectedTreeNodes.Contains(
-                                parent.Nodes[(e.Node.Index - 1)]) == true) {
+                                siblings[(e.Node.Index - 1)]) == true) {
 
                             firstNodeSelected =
-                                parent.Nodes[(e.Node.Index - 1)];
+                                siblings[(e.Node.Index - 1)];
 
                             lastNodeSelected = e.Node;
 
                             // The loop stops at the first selected node whose previous sibling is
                             // unselected. That is the top of the contiguous block, or index 0.
-                            for (int i = (int)(e.Node.Index - 2); i >= 0; i--) {
+                            for (int i = (int)(e.Node.Index - 1); i >= 0; i--) {
 
                                 // if this is the first selected node above the 
                                 // last one selected, and it's followed by many
                                 // deselected nodes, quit the loop.
                                 if (m_SelectedTreeNodes.Contains(
-                                    parent.Nodes[i]) == true) {
+                                    siblings[i]) == true) {
 
                                     firstNodeSelected =
-                                        parent.Nodes[i];
+                                        siblings[i];
 
                                     if (i > 0 &&
                                         m_SelectedTreeNodes.Contains(
-                                        parent.Nodes[i - 1]) == false) {
+                                        siblings[i - 1]) == false) {
 
                                         break;
                                     }
@@ -432,21 +435,21 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
                             // block after the clicked node. For example, with selected indexes 5–6
                             // and a click on 3, the range is 3–6.
                             for (int i = (int)(e.Node.Index + 1);
-                                     i < parent.Nodes.Count;
+                                     i < siblings.Count;
                                      i++) {
 
                                 // if this is the first selected node above the 
                                 // last one selected, and it's followed by many
                                 // deselected nodes, quit the loop.
                                 if (m_SelectedTreeNodes.Contains(
-                                    parent.Nodes[i]) == true) {
+                                    siblings[i]) == true) {
 
                                     lastNodeSelected =
-                                        parent.Nodes[i];
+                                        siblings[i];
 
-                                    if (i < parent.Nodes.Count - 1 &&
+                                    if (i < siblings.Count - 1 &&
                                         m_SelectedTreeNodes.Contains(
-                                        parent.Nodes[i + 1])== false) {
+                                        siblings[i + 1])== false) {
 
                                         break;
                                     }
@@ -466,14 +469,14 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
                                     // last one selected, and it's followed by many
                                     // deselected nodes, quit the loop.
                                     if (m_SelectedTreeNodes.Contains(
-                                        parent.Nodes[i]) == true) {
+                                        siblings[i]) == true) {
 
                                         firstNodeSelected =
-                                            parent.Nodes[i];
+                                            siblings[i];
 
                                         if (i > 0 &&
                                             m_SelectedTreeNodes.Contains(
-                                            parent.Nodes[i - 1]) == false) {
+                                            siblings[i - 1]) == false) {
 
                                             break;
                                         }
@@ -505,8 +508,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.CommonControls.Miscellaneo
                                      i <= (lastNodeSelected.Index); 
                                      i++) {
                             
-                                m_SelectedTreeNodes.Add(parent.Nodes[i]);
-                                m_NewlySelectedTreeNodes.Add(parent.Nodes[i]);
+                                m_SelectedTreeNodes.Add(siblings[i]);
+                                m_NewlySelectedTreeNodes.Add(siblings[i]);
                             }
 
                             m_LastSelectedNode = e.Node;
