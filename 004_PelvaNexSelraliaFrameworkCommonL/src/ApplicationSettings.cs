@@ -64,11 +64,12 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.GlobalSettings
             // a wrong kind is caught below and rethrown with the string-setting message.
             try
             {
-                // GetSetting runs first so a missing value falls back to its default. GetValueKind
-                // is then still queried against the registry, and it throws when the value does
-                // not exist there, so a default alone never reaches the return.
+                // GetSetting runs first so a missing value falls back to its default. The kind is
+                // read from the registry when the value exists there, and otherwise from the type
+                // of the default.
                 object setting = GetSetting(key);
-                RegistryValueKind vt = GetRegistryKey().GetValueKind(key);
+                RegistryValueKind vt = GetRegistryKey().GetValue(key) != null ? GetRegistryKey().GetValueKind(key)
+                    : (setting is string ? RegistryValueKind.String : RegistryValueKind.Unknown);
                 if (vt == RegistryValueKind.String)
                 {
                     // The value is trimmed again although GetSetting already trims strings.
@@ -124,7 +125,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.GlobalSettings
             try
             {
                 object setting = GetSetting(key);
-                RegistryValueKind vt = GetRegistryKey().GetValueKind(key);
+                RegistryValueKind vt = GetRegistryKey().GetValue(key) != null ? GetRegistryKey().GetValueKind(key)
+                    : (setting is string ? RegistryValueKind.String : RegistryValueKind.Unknown);
                 if (vt == RegistryValueKind.DWord)
                 {
                     // Any non-zero DWORD counts as true. For example, 1 and 42 both give true, and
