@@ -270,10 +270,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFru
         {
             try
             {
-                // Each name byte is widened to one UCHAR_t and exactly namlen are copied with no
-                // terminator added, yet the callee reads until a zero value; the name must
-                // therefore carry its own terminating zero.
-                UCHAR_t[] unicodeName = new UCHAR_t[*namlen];
+                // Each name byte is widened to one UCHAR_t and exactly namlen are copied, followed
+                // by a terminating zero, because the callee reads until a zero value.
+                UCHAR_t[] unicodeName = new UCHAR_t[*namlen + 1];
 
                 for (int c = 0; c < *namlen; c++)
                 {
@@ -505,7 +504,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFru
         {
             try
             {
-                UCHAR_t[] unicodeName = new UCHAR_t[*namlen];
+                UCHAR_t[] unicodeName = new UCHAR_t[*namlen + 1];
 
                 for (int c = 0; c < *namlen; c++)
                 {
@@ -513,9 +512,16 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFru
 
                 }
 
-                fixed (UCHAR_t* unicodeNamePtr = unicodeName)
+                byte[] part2Header = new byte[*pd2len + 1];
+                for (int c = 0; c < *pd2len; c++)
                 {
-                    *ifail = (int)OpenWriteUnicodeFile(*guise, *format, unicodeNamePtr, pd2hdr, strid);
+                    part2Header[c] = pd2hdr[c];
+                }
+
+                fixed (UCHAR_t* unicodeNamePtr = unicodeName)
+                fixed (byte* part2HeaderPtr = part2Header)
+                {
+                    *ifail = (int)OpenWriteUnicodeFile(*guise, *format, unicodeNamePtr, part2HeaderPtr, strid);
                 }
               
             }
@@ -745,7 +751,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession.DefaultFru
                 for (int c = 0; c < m_FileStreams.Count; c++)
                 {
                    //Will not close any that are already closed
-                    CloseFile(c, deleteFiles);
+                    CloseFile(c, deleteFiles && m_FileStreams[c] != null && ((FrustrumFileStream)m_FileStreams[c]).FStream.CanWrite);
                 }
             }
             catch (Exception ex)
