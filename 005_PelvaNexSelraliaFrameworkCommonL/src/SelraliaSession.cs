@@ -114,7 +114,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession
         
         ~SelraliaSession()
         {
-            m_SelraliaSessionCount--; //Used to keep track of how many instances there are so the modeller is only started/stopped once.
+            if (m_SelraliaSessionCount > 0) m_SelraliaSessionCount--; //Used to keep track of how many instances there are so the modeller is only started/stopped once.
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession
                 // The lock is re-entrant. The owning thread passes straight through and increments
                 // the nesting count. Any other thread polls every 100 ms until the owner is
                 // cleared.
-                while (m_SelraliaSessionInUse != null && m_SelraliaSessionInUse != System.Threading.Thread.CurrentThread)
+                while (m_SelraliaSessionInUse != System.Threading.Thread.CurrentThread && System.Threading.Interlocked.CompareExchange(ref m_SelraliaSessionInUse, System.Threading.Thread.CurrentThread, null) != null)
                 {
                     System.Threading.Thread.Sleep(100);
                 }
