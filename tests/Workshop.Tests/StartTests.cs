@@ -98,12 +98,12 @@ namespace Workshop.Tests
         {
             string folder = CopyProgram();
             string record = Path.Combine(folder, "record.txt");
-            using (Process launcher = StartMono(Path.Combine(folder, "Workshop.exe"), record, "-file=/tmp/a b.x_t", "plain.x_t", "/exit"))
+            using (Process launcher = StartMono(Path.Combine(folder, "Workshop.exe"), record, "-file=/tmp/a b.x_t", "plain.x_t", "/exit", "/debug"))
             {
                 Assert.True(launcher.WaitForExit(60000));
                 Assert.Equal(0, launcher.ExitCode);
             }
-            Assert.Equal(new[] { "session=True", "folder=" + folder, "file=/tmp/a b.x_t", "=plain.x_t", "exit=" }, WaitForRecord(record));
+            Assert.Equal(new[] { "session=True", "folder=" + folder, "file=/tmp/a b.x_t", "=plain.x_t", "exit=", "debug=" }, WaitForRecord(record));
             Thread.Sleep(2000);
             Directory.Delete(folder, true);
         }

@@ -90,25 +90,20 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application
           else if ( strArgPieces.Length == 2 )
           {
             // A second prefixed name while one is pending records the pending name with an empty
-            // value. The new name is not kept as pending.
+            // value. The new name then becomes pending.
             if ( strArgName != null )
             {
-              // Ignore a parameter name followed by equals and a value.
-              // This is illegal when an option name was just specified.
-              if ( !IsOptionName( strArgName ) &&
-                   strArgPieces[0] != "" && strArgPieces[1] != "" )
+              // The pending name got no value; record it unless it was already recorded.
+              if ( !IsOptionName( strArgName ) )
               {
-                // Name past followed by name value separated by equals;
-                // act on name from the past.
+                // Act on name from the past.
                 CommandLineArgumentStruct struct1=new CommandLineArgumentStruct(strArgName, "");
                 m_Parameters.Add(struct1);
               }
             }
-            else
-            {
-              // Name value.
-              strArgName = strArgPieces[1];
-            }
+
+            // Name value.
+            strArgName = strArgPieces[1];
           }
 
           // Three-piece argument ("", "-", "debug=123") intepreted as 
