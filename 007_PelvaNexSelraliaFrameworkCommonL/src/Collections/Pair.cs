@@ -109,20 +109,21 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections
         /// <summary>
         /// Returns the hash code of the combination of the objects in the pair.
         /// </summary>
-        /// <returns>The hash code of the string representation of the objects in the pair</returns>
+        /// <returns>The hash code combined from the hash codes of the objects in the pair</returns>
         public override int GetHashCode()
         {
-            // The hash is taken from the text form, so (1, 2.0) hashes the string "First: 1,
-            // Second: 2". It therefore depends on how each element formats itself.
-            string pairString = ToString();
-            return pairString.GetHashCode();
+            // The hash is combined from the element hash codes, so pairs whose elements are
+            // Equals-equal hash alike. Null elements count as 0.
+            int firstHash = First == null ? 0 : First.GetHashCode();
+            int secondHash = Second == null ? 0 : Second.GetHashCode();
+            return unchecked(firstHash * 397) ^ secondHash;
         }
 
         /// <summary>
         /// Returns the hash code of the combination of the objects in the pair.
         /// </summary>
         /// <param name="obj">The object to hash</param>
-        /// <returns>The hash code of the string representation of the objects in the pair</returns>
+        /// <returns>The hash code combined from the hash codes of the objects in the pair</returns>
         public int GetHashCode(Pair<T, U> obj)
         {
             // This hashes the argument, not this instance, and dereferences obj, so a null
