@@ -116,20 +116,26 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections
         /// <summary>
         /// Returns the hash code of the combination of the objects in the pair.
         /// </summary>
-        /// <returns>The hash code of the string representation of the objects in the pair</returns>
+        /// <returns>The combined hash code of the objects in the pair</returns>
         public override int GetHashCode()
         {
-            // The hash is taken from the text form, so (1, 2.0, "test1") hashes "First: 1, Second:
-            // 2, Third: test1". It therefore depends on how each element formats itself.
-            string pairString = ToString();
-            return pairString.GetHashCode();
+            // The hash combines the element hash codes, so triples whose elements are equal
+            // hash alike. A null element contributes zero.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (First == null ? 0 : First.GetHashCode());
+                hash = hash * 31 + (Second == null ? 0 : Second.GetHashCode());
+                hash = hash * 31 + (Third == null ? 0 : Third.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
         /// Returns the hash code of the combination of the objects in the pair.
         /// </summary>
         /// <param name="obj">The object to hash</param>
-        /// <returns>The hash code of the string representation of the objects in the pair</returns>
+        /// <returns>The combined hash code of the objects in the pair</returns>
         public int GetHashCode(Triple<T, U, V> obj)
         {
             // This hashes the argument, not this instance, and dereferences obj, so a null
