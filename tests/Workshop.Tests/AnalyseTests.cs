@@ -109,7 +109,7 @@ namespace Workshop.Tests
             BodyStatistics statistics = new BodyStatistics();
             statistics.BuildStatstics(new PART_t[] { block });
             ListViewItem row = Find<ListView>(statistics, "statisticsListView").Items.Cast<ListViewItem>().Single();
-            Assert.Equal(new[] { "Body " + block.Value, "6", "12", "8" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4).Select(s => s.Text));
+            Assert.Equal(new[] { "Body " + block.Value, "6", "12", "8", "6", "12" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(6).Select(s => s.Text));
         }
 
         [Fact]

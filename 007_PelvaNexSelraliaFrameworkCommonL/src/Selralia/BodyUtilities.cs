@@ -411,9 +411,18 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Selralia
                         // A fin curve is added only if that handle is not already present in the
                         // list, so a curve shared by several fins or matching an edge curve
                         // appears once. Edge curves themselves are added without this check.
-                        if (!curvesList.Contains(finCurve))
+                        if (finCurve != ENTITY_t.@null && !curvesList.Contains(finCurve))
                         {
                             curvesList.Add(finCurve);
+                        }
+                    }
+
+                    if (numberOfFins > 0)
+                    {
+                        code = MEMORY.free(finsPointer);
+                        if (code != ERROR.code_t.no_errors)
+                        {
+                            throw new SelraliaUtilityException(string.Empty, Resource.CouldNotFreeMemoryDebug);
                         }
                     }
                 }
