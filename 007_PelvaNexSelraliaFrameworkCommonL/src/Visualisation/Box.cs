@@ -103,7 +103,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             }
             set
             {
-                Location.X = (MaxX - value) / 2;
+                double maxX = MaxX;
+                Width = maxX - value;
+                Location.X = (maxX + value) / 2;
             }
         }
         public double MaxX
@@ -114,7 +116,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             }
             set
             {
-                Location.X = (value - MinX) / 2;
+                double minX = MinX;
+                Width = value - minX;
+                Location.X = (value + minX) / 2;
             }
         }
         public double MinY
@@ -125,7 +129,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             }
             set
             {
-                Location.Y = (MaxY - value) / 2;
+                double maxY = MaxY;
+                Height = maxY - value;
+                Location.Y = (maxY + value) / 2;
             }
         }
         public double MaxY
@@ -136,7 +142,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             }
             set
             {
-                Location.Y = (value - MinY) / 2;
+                double minY = MinY;
+                Height = value - minY;
+                Location.Y = (value + minY) / 2;
             }
         }
         public double MinZ
@@ -147,7 +155,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             }
             set
             {
-                Location.Z = (MaxZ - value) / 2;
+                double maxZ = MaxZ;
+                Depth = maxZ - value;
+                Location.Z = (maxZ + value) / 2;
             }
         }
         public double MaxZ
@@ -158,7 +168,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             }
             set
             {
-                Location.Z = (value - MinZ) / 2;
+                double minZ = MinZ;
+                Depth = value - minZ;
+                Location.Z = (value + minZ) / 2;
             }
         }
         public static bool operator ==(Box a, Box b)
