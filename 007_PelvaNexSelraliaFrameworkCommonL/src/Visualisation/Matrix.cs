@@ -347,7 +347,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
         }
 
         /// <summary>
-        /// The hash comes from ToString, which uses the current culture's number format.
+        /// The hash comes from ToString, which uses the invariant culture's number format.
         /// </summary>
         public override int GetHashCode()
         {
@@ -357,14 +357,13 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
 
         public override string ToString()
         {
-            // ToString uses the current culture, so in cultures with a comma decimal separator,
-            // Parse cannot read its output back.
+            // Values are written with the invariant culture so that Parse can read the output back.
             string retVal = "(";
             for (int i = 0; i < m_NRows; i++)
             {
                 for (int j = 0; j < m_NCols; j++)
                 {
-                    retVal += m_Matrix[i, j].ToString();
+                    retVal += m_Matrix[i, j].ToString(CultureInfo.InvariantCulture);
                     if (i < (m_NRows - 1) || j < (m_NCols - 1))
                         retVal += ", ";
                 }
