@@ -84,7 +84,11 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
                     // matches the list at the time it was set.
                     m_ItemEntityIDsArray = m_ItemEntityIDs.ToArray();
                 }
-                else m_ItemEntityIDsArray = null;
+                else
+                {
+                    m_ItemEntityIDs.Clear();
+                    m_ItemEntityIDsArray = null;
+                }
             }
         }
 
