@@ -146,13 +146,11 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
         }
 
         /// <summary>
-        /// The hash is built from ToString, which includes the colour, while Equals ignores the
-        /// colour.
+        /// The hash is built from the vertex only, matching Equals, which ignores the colour.
         /// </summary>
         public override int GetHashCode()
         {
-            string thisObjAsString = this.ToString();
-            return thisObjAsString.GetHashCode();
+            return ((object)m_Vertex) == null ? 0 : m_Vertex.GetHashCode();
         }
 
         public override string ToString()
@@ -196,9 +194,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
         public void DiscardToleranceSphereVertices()
         {
             m_ToleranceSphereVertices.Clear();
-            // After discarding, the getter returns null and the setter throws until a new list is
-            // assigned.
-            m_ToleranceSphereVertices = null;
+            // After discarding, the getter returns an empty list and the setter can add new items.
+            m_ToleranceSphereVertices = new List<Vector>();
             m_ToleranceSphereVerticesSet = false;
         }
 
