@@ -71,10 +71,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsNotEqual(object a, object b)
         {
-            // This throws whenever the two runtime types match, so values of the same type always
-            // fail before Equals is reached. The check can only pass for values of different
-            // types.
-            if (a.GetType() == b.GetType()) throw new AssertionException(Resource.ProvidedObjectTypesAreEqual);
+            // Values of different runtime types are never equal, so they pass without calling
+            // Equals. Values of the same type are compared with Equals.
+            if (a.GetType() != b.GetType()) return;
 
             if (a.Equals(b)) throw new AssertionException("Object A (" + a.ToString() + ") is equal to Object B (" + b.ToString() + ")");
         }
@@ -122,9 +121,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsLessThan(double a, double b)
         {
-            // Only a > b fails, so equal values pass. This is effectively "less than or equal";
-            // for example, IsLessThan(2, 2) does not throw.
-            if (a > b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
+            // Equal values fail; for example, IsLessThan(2, 2) throws.
+            if (a >= b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -133,7 +131,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsLessThan(float a, float b)
         {
-            if (a > b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
+            if (a >= b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -142,7 +140,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsLessThan(int a, int b)
         {
-            if (a > b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
+            if (a >= b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -150,7 +148,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsLessThan(long a, long b)
         {
-            if (a > b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
+            if (a >= b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -159,7 +157,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsLessThan(decimal a, decimal b)
         {
-            if (a > b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
+            if (a >= b) throw new AssertionException("Object A (" + a.ToString() + ") is greater than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -169,7 +167,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         public static void IsLessThan<T>(T a, T b) where T : IComparable<T>
         {
             // CompareTo is called on a, so a null reference-type a throws NullReferenceException.
-            if (a.CompareTo(b) > 0) throw new AssertionException(typeof(T).Name + " A (" + a.ToString() + ") is greater than " + typeof(T).Name + " B (" + b.ToString() + ")");
+            if (a.CompareTo(b) >= 0) throw new AssertionException(typeof(T).Name + " A (" + a.ToString() + ") is greater than " + typeof(T).Name + " B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -178,9 +176,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsGreaterThan(double a, double b)
         {
-            // Only a < b fails, so equal values pass; for example, IsGreaterThan(5, 5) does not
-            // throw. Comparisons with NaN are false, so NaN passes.
-            if (a < b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
+            // Equal values fail; for example, IsGreaterThan(5, 5) throws. Comparisons with NaN
+            // are false, so NaN passes.
+            if (a <= b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -189,7 +187,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsGreaterThan(float a, float b)
         {
-            if (a < b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
+            if (a <= b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -198,7 +196,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsGreaterThan(int a, int b)
         {
-            if (a < b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
+            if (a <= b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -206,7 +204,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsGreaterThan(long a, long b)
         {
-            if (a < b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
+            if (a <= b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -215,7 +213,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsGreaterThan(decimal a, decimal b)
         {
-            if (a < b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
+            if (a <= b) throw new AssertionException("Object A (" + a.ToString() + ") is less than Object B (" + b.ToString() + ")");
         }
 
         /// <summary>
@@ -224,8 +222,8 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
         /// </summary>
         public static void IsGreaterThan<T>(T a, T b) where T : IComparable<T>
         {
-            // A CompareTo result of 0 passes, in line with the non-generic overloads.
-            if (a.CompareTo(b) < 0) throw new AssertionException(typeof(T).Name + " A (" + a.ToString() + ") is less than " + typeof(T).Name + " B (" + b.ToString() + ")");
+            // A CompareTo result of 0 fails, in line with the non-generic overloads.
+            if (a.CompareTo(b) <= 0) throw new AssertionException(typeof(T).Name + " A (" + a.ToString() + ") is less than " + typeof(T).Name + " B (" + b.ToString() + ")");
         }
 
         #endregion
@@ -328,9 +326,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
                 for (int i = 0; i < coll.Count; i = i + 1)
                 {
                     enumr.MoveNext();
-                    // The == operator on object compares references, so boxed value types and
-                    // equal strings held in different instances are never matched.
-                    if (item == enumr.Current)
+                    // Items are compared with object.Equals, so boxed value types and equal
+                    // strings held in different instances are matched.
+                    if (object.Equals(item, enumr.Current))
                     {
                         throw new AssertionException(Resource.ItemIsInCollection);
                     }
@@ -352,8 +350,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
             // collection lands there too.
             try
             {
-                // Contains uses the collection's own equality rules, unlike the reference
-                // comparison in the non-generic ICollection and Array overloads.
+                // Contains uses the collection's own equality rules.
                 if (coll.Contains(item))
                 {
                     throw new AssertionException(Resource.ItemIsInCollection);
@@ -432,7 +429,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
                 for (int i = 0; i < coll.Length; i = i + 1)
                 {
                     enumr.MoveNext();
-                    if (item == enumr.Current)
+                    if (object.Equals(item, enumr.Current))
                     {
                         throw new AssertionException(Resource.ItemIsInCollection);
                     }
@@ -479,9 +476,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
                 for (int i = 0; i < coll.Count; i = i + 1)
                 {
                     enumr.MoveNext();
-                    // Items are compared by reference. Scanning does not stop at the first match,
-                    // so a match costs a full pass.
-                    if (item == enumr.Current)
+                    // Items are compared with object.Equals. Scanning does not stop at the first
+                    // match, so a match costs a full pass.
+                    if (object.Equals(item, enumr.Current))
                     {
                         found = true;
                     }
@@ -582,7 +579,7 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
                 for (int i = 0; i < coll.Length; i = i + 1)
                 {
                     enumr.MoveNext();
-                    if (item == enumr.Current)
+                    if (object.Equals(item, enumr.Current))
                     {
                         found = true;
                     }

@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using PelvaNex.Selralia.Framework;
 using PelvaNex.Selralia.Framework.CommonLibraries.GlobalSettings;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing;
+using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing.Exceptions;
 using PelvaNex.Selralia.Framework.Plugins;
 using Xunit;
 using Assert = Xunit.Assert;
@@ -96,6 +97,18 @@ namespace Workshop.Tests
 
             UnitTestResult settingsTest = UnitTestManager.RunAllTestsOnAssembly(typeof(GlobalApplicationSettings).Assembly).Single();
             Assert.True(settingsTest.Succeeded, settingsTest.Description);
+        }
+
+        [Fact]
+        public void InCodeAssertionsCompareValuesAndKeepTheirBoundsStrict()
+        {
+            InCodeAssert.IsNotEqual(1, 2);
+            InCodeAssert.IsItemInCollection((Array)new[] { 1, 2 }, 2);
+            InCodeAssert.IsItemInCollection((System.Collections.ICollection)new[] { 1, 2 }, 2);
+            Assert.Throws<AssertionException>(() => InCodeAssert.IsItemNotInCollection((Array)new[] { 1, 2 }, 2));
+            Assert.Throws<AssertionException>(() => InCodeAssert.IsItemNotInCollection((System.Collections.ICollection)new[] { 1, 2 }, 2));
+            Assert.Throws<AssertionException>(() => InCodeAssert.IsLessThan(2, 2));
+            Assert.Throws<AssertionException>(() => InCodeAssert.IsGreaterThan(2, 2));
         }
     }
 }
