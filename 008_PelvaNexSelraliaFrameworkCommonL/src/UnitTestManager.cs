@@ -480,9 +480,9 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing
 			        {
 				        testObject = Activator.CreateInstance(testClass);
 			        }
-			        else if (testMethod.ContainsGenericParameters == true)
+			        if (testMethod.ContainsGenericParameters == true)
 			        {
-				        // A static generic method is looked up again by name on the closed class.
+				        // A generic method is looked up again by name on the closed class.
 				        // The lookup is by name alone, so overloads with that name make GetMethod
 				        // throw, and the test is then reported as failed.
 				        testMethod = testClass.GetMethod(testMethod.Name);
