@@ -1753,8 +1753,9 @@ namespace PelvaNex.Selralia.Framework.WPF
                     {
                         foreach (VisualisationPoint vp in col.Points)
                         {
-                            // vertexColour is not reset per point, so a selected or highlighted
-                            // colour stays set for the points that follow.
+                            // vertexColour is reset per point, so a selected or highlighted
+                            // colour applies only to that point.
+                            vertexColour = m_GeometryLineColour;
                             if (model.IsSelected || col.IsSelected || vp.IsSelected)
                             {
                                 vertexColour = m_SelectedEntityColour;
