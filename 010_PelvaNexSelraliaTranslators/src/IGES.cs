@@ -127,7 +127,9 @@ namespace PelvaNex.Selralia.Translators {
 			private void DestroyObject()
 			{
 				clear_callbacks();
-				PsIgesApi_delete(this.m_IgesObject);
+				if (this.m_IgesObject != IntPtr.Zero)
+					PsIgesApi_delete(this.m_IgesObject);
+				this.m_IgesObject = IntPtr.Zero;
 			}
 
 			/// <summary>
