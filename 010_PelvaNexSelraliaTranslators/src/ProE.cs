@@ -108,7 +108,10 @@ namespace PelvaNex.Selralia.Translators {
 				// Freeing the handles before the native destructor runs means a callback must not
 				// fire during destruction.
 				clear_callbacks();
-				PsProeApi_Destructor(this.m_ProeObject);
+				if (this.m_ProeObject != IntPtr.Zero) {
+					PsProeApi_Destructor(this.m_ProeObject);
+					this.m_ProeObject = IntPtr.Zero;
+				}
 			}
 
 			/// <summary>
