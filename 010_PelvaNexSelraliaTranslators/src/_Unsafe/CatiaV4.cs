@@ -63,7 +63,9 @@ namespace PelvaNex.Selralia.Translators._Unsafe
             clear_callbacks();
             // Runs only from Dispose(true). The class has no finalizer, so a wrapper that is never
             // disposed keeps its native object.
-            Module1.my(m_CatiaV4Object);
+            if (m_CatiaV4Object != null)
+                Module1.my(m_CatiaV4Object);
+            m_CatiaV4Object = null;
         }
 	
 
