@@ -869,8 +869,8 @@ namespace PelvaNex.Selralia.Workshop.Analyse
                 
                 for (int i = 0; i < num_edges; i++)
                 {
-                    // Sheet bodies show all of their edges:
-                    if (bodyType == BODY.type_t.sheet)
+                    // Sheet and wire bodies show all of their edges:
+                    if (bodyType == BODY.type_t.sheet || bodyType == BODY.type_t.wire)
                     {
                         tmpNode = BuildAnalysisTreeNode(edges[i]);
                         if (tmpNode != null)
