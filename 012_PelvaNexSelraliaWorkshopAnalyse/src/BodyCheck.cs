@@ -200,8 +200,9 @@ namespace PelvaNex.Selralia.Workshop.Analyse
                                     List<Pair<VECTOR_t, TRANSF_t>> lTripPoints = new List<Pair<VECTOR_t, TRANSF_t>>();
 
                                     //Clear the current trip point displays.
-                                    PluginManager.SendSynchronousEvent(new PluginEvent(
-                                        "ClearIndicatorPoints", new PluginEventArgument()));
+                                    if (i == 0)
+                                        PluginManager.SendSynchronousEvent(new PluginEvent(
+                                            "ClearIndicatorPoints", new PluginEventArgument()));
 
                                     for (int faultCount = 0; faultCount < lReturnCount; faultCount++)
                                     {
