@@ -282,12 +282,12 @@ namespace PelvaNex.Selralia.Workshop.Analyse
                         string amountTypeDescription = "";
                         string peripheryTypeDescription = "";
 
-                        if (classType == CLASS_t.BODY)
+                        if (classType == CLASS_t.FACE)
                         {
                             amountTypeDescription = "Total amount:";
                             peripheryTypeDescription = "Total periphery:";
                         }
-                        else if (classType == CLASS_t.FACE)
+                        else if (classType == CLASS_t.BODY)
                         {
                             BODY.type_t bodyType = BODY.type_t.SOLID;
                             returnValue = BODY.ask_type((BODY_t)m_Entity, &bodyType);

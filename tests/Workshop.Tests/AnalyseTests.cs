@@ -75,9 +75,9 @@ namespace Workshop.Tests
         public void MassPropertiesOfABlockGiveItsVolumeAndItsMiddle()
         {
             string text = Find<TextBox>(new MassProperties(TestBodies.Block(10, 20, 30)), "massPropertiesTxt").Text;
-            Assert.Contains("Total amount: 6000" + Environment.NewLine, text);
+            Assert.Contains("Volume: 6000" + Environment.NewLine, text);
             Assert.Contains("Centre of Gravity: (5, 10, 15)", text);
-            Assert.Contains("Total periphery: 2200", text);
+            Assert.Contains("Surface Area: 2200", text);
         }
 
         [Fact]
