@@ -607,10 +607,10 @@ namespace PelvaNex.Selralia.Workshop.BodyCreation
                 }
 
                 // The window question is asked only after the body has passed its check. If the
-                // first result is not a bool, m_ExistingWindow keeps the value from the previous
-                // click, which is false on the first click.
+                // first result is missing or not a bool, m_ExistingWindow keeps the value from the
+                // previous click, which is false on the first click.
                 PluginEventResult[] results = PluginManager.SendSynchronousEvent(new PluginEvent("InExistingWindow", default(PluginEventArgument)));
-                if (results[0].ResultType == typeof(bool))
+                if (results != null && results.Length > 0 && results[0].ResultType == typeof(bool))
                 {
                     m_ExistingWindow = (bool)results[0].Result;
                 }
