@@ -118,8 +118,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             if (EntityUtilities.GetEntityClass(entities[i]) == CLASS_t.body)
                             {
                                 // The colour variable is declared outside the loop and passed by
-                                // ref. If a body carries no colour2 attribute, it may keep the
-                                // colour found for an earlier body.
+                                // ref. It is reset for each body, so a body with no colour2
+                                // attribute gets an empty colour.
+                                colour = Color.Empty;
                                 EntityUtilities.FindColourFromAttrib(entities[i], colour2AttDef, ref colour);
                                 m_PathMapCollection.Add(new PathMap((BODY_t)entities[i], colour));
                                 m_PathMapCreated = true;
