@@ -255,9 +255,6 @@ namespace PelvaNex.Selralia.Workshop.GUI
         /// <exception cref="DisplayWindowException">Thrown if the indicator points can't be cleared</exception>
         public unsafe void ClearIndicatorPoints()
         {
-            // Make sure the entities list is clear
-            m_IndicatorPoints.Clear();
-
             try
             {
                 // Delete any points that have been created to show any
@@ -287,6 +284,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
                                                              CouldNotDeleteIndicatorPointFromSessionDebug);
                     }
                 }
+
+                // Make sure the entities list is clear
+                m_IndicatorPoints.Clear();
             }
             catch (Exception ex)
             {
@@ -359,7 +359,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 for (int count = 0; count < modifiedModels.Length; count++)
                 {
                     MultipleItemManager<VisualisationModel>.AddItem(m_DisplayID,
-                                                                    models[count]);
+                                                                    modifiedModels[count]);
                 }
 
                 MultipleItemManager<VisualisationModel>.SwapBuffers(m_DisplayID);
