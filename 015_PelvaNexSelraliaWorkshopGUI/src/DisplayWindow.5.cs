@@ -213,6 +213,11 @@ namespace PelvaNex.Selralia.Workshop.GUI
 			try
 			{
 				PLM.CommonLibraries.Utility.Visualisation.VisualisationModel[] models = PLM.CommonLibraries.Utility.Collections.MultipleItemManager<PLM.CommonLibraries.Utility.Visualisation.VisualisationModel>.GetItems(m_DisplayID);
+				if (models == null)
+				{
+					m_PrimaryDisplayControl.Invalidate();
+					return;
+				}
 				PLM.CommonLibraries.Utility.Visualisation.VisualisationModel[] newModels = SetPickedEntitiesTransparency(models, alpha);
 
 				PLM.CommonLibraries.Utility.Collections.MultipleItemManager<PLM.CommonLibraries.Utility.Visualisation.VisualisationModel>.ClearItems(m_DisplayID);
