@@ -228,11 +228,11 @@ namespace PelvaNex.Selralia.Workshop.GUI
 
                             TRANSF_t combinedTransform = (TRANSF_t)ENTITY_t.@null;
 
-                            // When both transforms are not the identity, only the assembly
-                            // transform is used as the combined transform.
+                            // When both transforms are not the identity, the instance transform
+                            // followed by the assembly transform is used as the combined transform.
                             if (haveDodgyAssemblyTransform && haveDodgyPartiTransform != false)
                             {
-                                combinedTransform = transforms[ei];
+                                error = TRANSF.transform(partInstanceTransform, transforms[ei], &combinedTransform);
                                 if (error != (ERROR.code_t)0)
                                 {
                                     throw new DisplayWindowException("", Properties.Resources.CouldNotMultiplyTransformationsDebug);
