@@ -1635,7 +1635,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
 					}
 
 					//Check if we activated this child window.
-					if(m_MainGUI.MdiChildren[requestedIndex].Focused)
+					if(m_MainGUI.MdiChildren[requestedIndex].ContainsFocus)
 					{
 						//Send back the window that was actually activated.
 						index=requestedIndex;
