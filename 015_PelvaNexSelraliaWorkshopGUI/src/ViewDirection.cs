@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -87,14 +88,16 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     Vector newViewDirection = null;
                     try
                     {
-                        // If parsing fails the user is told here, but newViewDirection stays null
-                        // and the code below still runs with it.
+                        // If parsing fails the user is told here, nothing is applied and the
+                        // dialog stays open.
                         newViewDirection = ConvertViewDirectionTextToVector();
                     }
                     catch
                     {
                         ExceptionDialog dlg = new ExceptionDialog(Workshop.GUI.Properties.Resources.SpecifiedViewDirectionCouldNotBeInterpretedAsAVector);
                         dlg.ShowDialog();
+                        this.DialogResult = DialogResult.None;
+                        return;
                     }
 
                     // A tolerance of 1E-8 keeps a direction that was shown and parsed back
@@ -103,6 +106,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     if (!Vector.Equals(newViewDirection, m_CurrentViewDirection, 1E-8) == true)
                     {
                         m_CurrentActiveWindow.SetViewDirection(newViewDirection);
+                        m_CurrentViewDirection = newViewDirection;
                     }
                 }
             }
@@ -137,10 +141,10 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 // three throw an index exception that ends up wrapped below.
                 for (int i = 0; i < 3; i++)
                 {
-                    // double.Parse uses the current culture, the same culture
-                    // CreateViewDirectionText formats with, so the round trip holds only while the
-                    // culture's decimal separator is not a comma.
-                    doubleValues[i] = double.Parse(splitStrings[i].Trim());
+                    // double.Parse uses the invariant culture, the same culture
+                    // CreateViewDirectionText formats with, so the decimal separator is never a
+                    // comma.
+                    doubleValues[i] = double.Parse(splitStrings[i].Trim(), CultureInfo.InvariantCulture);
                 }
 
                 return new Vector(doubleValues);
@@ -159,9 +163,9 @@ namespace PelvaNex.Selralia.Workshop.GUI
             try
             {
                 string viewDirText = "( ";
-                viewDirText += m_CurrentViewDirection.Elements[0] + ", ";
-                viewDirText += m_CurrentViewDirection.Elements[1] + ", ";
-                viewDirText += m_CurrentViewDirection.Elements[2] + " )";
+                viewDirText += string.Format(CultureInfo.InvariantCulture, "{0}, ", m_CurrentViewDirection.Elements[0]);
+                viewDirText += string.Format(CultureInfo.InvariantCulture, "{0}, ", m_CurrentViewDirection.Elements[1]);
+                viewDirText += string.Format(CultureInfo.InvariantCulture, "{0} )", m_CurrentViewDirection.Elements[2]);
 
                 return viewDirText;
             }
@@ -341,7 +345,10 @@ namespace PelvaNex.Selralia.Workshop.GUI
             ApplyChanges();
             // OK applies the changes and then gives up control of the view matrix; Apply keeps
             // control so the user can keep editing.
-            m_CurrentActiveWindow.ReleaseControlOfViewMatrixSetting();
+            if (this.DialogResult == DialogResult.OK)
+            {
+                m_CurrentActiveWindow.ReleaseControlOfViewMatrixSetting();
+            }
         }
 
         private void saveCurrentViewDetailsAsXMLLbl_Click(object sender, System.EventArgs e)
