@@ -168,8 +168,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
                         lMainGUI.SetStatusBarText("");
                     }
                     else if (e != null &&
-                            e.X < this.Left + this.Width && e.X > this.Left &&
-                            e.Y < this.Top + this.Height && e.Y > this.Top)
+                            e.X < m_PrimaryDisplayControl.Width && e.X > 0 &&
+                            e.Y < m_PrimaryDisplayControl.Height && e.Y > 0)
                     {
                         if (!m_DisableMouseEvents && m_MouseAction == MouseAction.TransformPart)
                         {
@@ -202,8 +202,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
                         // converted to client coordinates, then tested against the same strict
                         // bounds as the event point above.
                         if (
-                            lPoint.X < this.Left + this.Width && lPoint.X > this.Left &&
-                            lPoint.Y < this.Top + this.Height && lPoint.Y > this.Top)
+                            lPoint.X < m_PrimaryDisplayControl.Right && lPoint.X > m_PrimaryDisplayControl.Left &&
+                            lPoint.Y < m_PrimaryDisplayControl.Bottom && lPoint.Y > m_PrimaryDisplayControl.Top)
                         {
                             if (!m_DisableMouseEvents && m_MouseAction == MouseAction.TransformPart)
                             {
