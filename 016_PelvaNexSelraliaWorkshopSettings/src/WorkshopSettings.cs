@@ -24,6 +24,11 @@ namespace PelvaNex.Selralia.Workshop.Settings
         private static int m_Instances = 0;
 
         /// <summary>
+        /// Guards the instance count and the shared key handle.
+        /// </summary>
+        private static readonly object m_InstanceLock = new object();
+
+        /// <summary>
         /// Handle to settings registry key.
         /// </summary>
         private static RegistryKey m_SettingsRegistryKey;
@@ -41,14 +46,17 @@ namespace PelvaNex.Selralia.Workshop.Settings
 
                 // The count rises even when opening the key fails, so the finalizer's decrement
                 // stays balanced.
-                m_Instances++;
-                // All instances share one static key handle. Defaults are created only when the
-                // first instance opens it, or when a new one is made after the last was finalized.
-                if (m_SettingsRegistryKey == null)
+                lock (m_InstanceLock)
                 {
-                    m_SettingsRegistryKey = Registry.CurrentUser.CreateSubKey(workshopKey);
+                    m_Instances++;
+                    // All instances share one static key handle. Defaults are created only when the
+                    // first instance opens it, or when a new one is made after the last was finalized.
+                    if (m_SettingsRegistryKey == null)
+                    {
+                        m_SettingsRegistryKey = Registry.CurrentUser.CreateSubKey(workshopKey);
 
-                    base.CreateDefaultEntries();
+                        base.CreateDefaultEntries();
+                    }
                 }
             }
             catch (Exception ex)
@@ -64,15 +72,18 @@ namespace PelvaNex.Selralia.Workshop.Settings
         {
             try
             {
-                // Finalizers run on the finalizer thread. The static count and handle are changed
-                // without locking, so they are shared with constructors running on other threads.
-                m_Instances--;
-                if (m_Instances == 0)
+                // Finalizers run on the finalizer thread. The static count and handle are shared
+                // with constructors running on other threads, so they are changed under a lock.
+                lock (m_InstanceLock)
                 {
-                    if (m_SettingsRegistryKey != null)
+                    m_Instances--;
+                    if (m_Instances == 0)
                     {
-                        m_SettingsRegistryKey.Close();
-                        m_SettingsRegistryKey = null;
+                        if (m_SettingsRegistryKey != null)
+                        {
+                            m_SettingsRegistryKey.Close();
+                            m_SettingsRegistryKey = null;
+                        }
                     }
                 }
             }
