@@ -31,6 +31,11 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.GlobalSettings
         static private int m_Instances = 0;
 
         /// <summary>
+        /// Guards the instance count and the shared registry key.
+        /// </summary>
+        static private readonly object m_InstanceLock = new object();
+
+        /// <summary>
         /// Constructor
         /// 
         /// - Create the global registry if it does not exist.
@@ -40,54 +45,57 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.GlobalSettings
         {
             try
             {
-                // The count goes up even when the setup below fails. The finalizer later
-                // decrements it regardless.
-                ++m_Instances;
-                // The key is static and shared by every instance, so the registry lookup and
-                // default creation happen only for the first live instance.
-                if (m_SettingsRegistryKey == null)
+                lock (m_InstanceLock)
                 {
-                    string ApplicationSettingsRegistryKey = Settings.Default.ApplicationSettingsRegistryKey;
-                    // The full path of the entry executable is the value name that maps a program
-                    // to its own settings area. Two copies installed in different folders
-                    // therefore get separate areas.
-                    string path = Assembly.GetEntryAssembly().Location;
-
-                    // Load the registry key for the settings database for this
-                    // particular application.  If this registry location does not
-                    // exist then create a new entry and new registry location to
-                    // store the properties for this product.
-
-                    m_SettingsRegistryKey = Registry.CurrentUser.CreateSubKey(ApplicationSettingsRegistryKey);
-
-                    // Search for the registry key to contain the settings for this application
-                    // The name of the registry key will be an UUID presently.
-
-                    string subKeyName = (string)m_SettingsRegistryKey.GetValue(path);
-
-                    // If this is the first run of this executable for this user, a new ID is
-                    // generated. The mapping is recorded before the subkey is created, so later
-                    // runs reuse the same area.
-                    if (subKeyName == null)
+                    // The count goes up even when the setup below fails. The finalizer later
+                    // decrements it regardless.
+                    ++m_Instances;
+                    // The key is static and shared by every instance, so the registry lookup and
+                    // default creation happen only for the first live instance.
+                    if (m_SettingsRegistryKey == null)
                     {
-                        // We need to create an UUID and a subkey to the application settings
-                        // database.  This will be the default settings for the application.
+                        string ApplicationSettingsRegistryKey = Settings.Default.ApplicationSettingsRegistryKey;
+                        // The full path of the entry executable is the value name that maps a program
+                        // to its own settings area. Two copies installed in different folders
+                        // therefore get separate areas.
+                        string path = Assembly.GetEntryAssembly().Location;
 
-                        subKeyName = UniqueID.GenerateSHA256GUID();
-                        m_SettingsRegistryKey.SetValue(path, subKeyName);
-                        // The parent key is replaced without being closed, so only the
-                        // per-application subkey is kept in the static field.
-                        m_SettingsRegistryKey = m_SettingsRegistryKey.CreateSubKey(subKeyName);
+                        // Load the registry key for the settings database for this
+                        // particular application.  If this registry location does not
+                        // exist then create a new entry and new registry location to
+                        // store the properties for this product.
+
+                        m_SettingsRegistryKey = Registry.CurrentUser.CreateSubKey(ApplicationSettingsRegistryKey);
+
+                        // Search for the registry key to contain the settings for this application
+                        // The name of the registry key will be an UUID presently.
+
+                        string subKeyName = (string)m_SettingsRegistryKey.GetValue(path);
+
+                        // If this is the first run of this executable for this user, a new ID is
+                        // generated. The mapping is recorded before the subkey is created, so later
+                        // runs reuse the same area.
+                        if (subKeyName == null)
+                        {
+                            // We need to create an UUID and a subkey to the application settings
+                            // database.  This will be the default settings for the application.
+
+                            subKeyName = UniqueID.GenerateSHA256GUID();
+                            m_SettingsRegistryKey.SetValue(path, subKeyName);
+                            // The parent key is replaced without being closed, so only the
+                            // per-application subkey is kept in the static field.
+                            m_SettingsRegistryKey = m_SettingsRegistryKey.CreateSubKey(subKeyName);
+                        }
+                        else
+                        {
+                            // Just open at the sub key of the application settings database.
+
+                            m_SettingsRegistryKey = m_SettingsRegistryKey.CreateSubKey(subKeyName);
+                        }
+
+                        // Create the setting for this application and for this user.
+                        CreateDefaultEntries();
                     }
-                    else
-                    {
-                        // Just open at the sub key of the application settings database.
-
-                        m_SettingsRegistryKey = m_SettingsRegistryKey.CreateSubKey(subKeyName);
-                    }
-
-                    // Create the setting for this application and for this user.
-                    CreateDefaultEntries();
                 }
             }
 
@@ -113,16 +121,19 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.GlobalSettings
         {
             try
             {
-                // The finalizer runs on the finalizer thread at an unpredictable time after the
-                // instance is unreachable. The key is closed only when the count reaches zero.
-                --m_Instances;
-                if (m_Instances == 0 && m_SettingsRegistryKey != null)
+                lock (m_InstanceLock)
                 {
-                    // The last settings was closed, close the registry setting
-                    m_SettingsRegistryKey.Close();
-                    // Resetting to null lets a later constructor reopen the key and recreate
-                    // missing defaults.
-                    m_SettingsRegistryKey = null;
+                    // The finalizer runs on the finalizer thread at an unpredictable time after the
+                    // instance is unreachable. The key is closed only when the count reaches zero.
+                    --m_Instances;
+                    if (m_Instances == 0 && m_SettingsRegistryKey != null)
+                    {
+                        // The last settings was closed, close the registry setting
+                        m_SettingsRegistryKey.Close();
+                        // Resetting to null lets a later constructor reopen the key and recreate
+                        // missing defaults.
+                        m_SettingsRegistryKey = null;
+                    }
                 }
             }
 
