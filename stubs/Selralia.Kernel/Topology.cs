@@ -47,7 +47,7 @@ public static partial class BODY {
     *b = new BODY_t(body.Tag); return code_t.no_errors;
   }
 
-  /// <summary>Local status the caller (015 DisplayWindow.7.cs) takes as a successful transform.</summary>
+  /// <summary>Local status the caller (DisplayWindow.ZoomAndEvents.cs) takes as a successful transform.</summary>
   const int TransformedOk = 21450;
   /// <summary>Transforms a body in place (as BODY.transform); the local status tells whether it was done.</summary>
   public static unsafe code_t transform_2(BODY_t b, TRANSF_t t, double tol, transform_o_t* o, TOPOL.track_r_t* tr, TOPOL.local_r_t* l) {
