@@ -1,5 +1,5 @@
-// Stand-in for the Catia translators' outside library, which can't be had here: Module1 (the natives that 010's
-// CatiaV4 and CatiaV5 classes call) and the PsCatiaApi object; compiled into 010 (see README). It keeps the options it
+// Stand-in for the Catia translators' outside library, which can't be had here: Module1 (the natives that the
+// CatiaV4 and CatiaV5 classes call) and the PsCatiaApi object; compiled into PelvaNex.Selralia.Translators (see README). It keeps the options it
 // is given and reads them back, and opens and closes the CATIA V5 session; it converts no files.
 namespace PelvaNex.Selralia.Translators._Unsafe {
 	/// <summary>

@@ -1,5 +1,5 @@
-// Stand-in for the IGES translator's outside library, which can't be had here: the natives that 010's IGES class calls
-// unqualified (a third part of that partial class) and the PSIGES_Option enums; compiled into 010 (see README).
+// Stand-in for the IGES translator's outside library, which can't be had here: the natives that the Translators' IGES class calls
+// unqualified (a third part of that partial class) and the PSIGES_Option enums; compiled into PelvaNex.Selralia.Translators (see README).
 // It keeps the options it is given and reads them back; it converts no files.
 namespace PSIGES_Option {
 	internal enum ExportSheetType { }

@@ -1,5 +1,5 @@
-// Stand-in for the ProE translator's outside library, which can't be had here: the natives that 010's ProE class calls
-// unqualified (another part of that partial class); compiled into 010 (see README). It hands out translator objects
+// Stand-in for the ProE translator's outside library, which can't be had here: the natives that the Translators' ProE class calls
+// unqualified (another part of that partial class); compiled into PelvaNex.Selralia.Translators (see README). It hands out translator objects
 // until they are released and keeps the options it is given; it converts no files.
 namespace PelvaNex.Selralia.Translators._Unsafe {
 	using System;

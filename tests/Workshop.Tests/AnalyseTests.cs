@@ -14,7 +14,7 @@ using Assert = Xunit.Assert;
 
 namespace Workshop.Tests
 {
-    /// <summary>The Analyse plug-in (012): its menu and panels, and each analysis on stand-in blocks.</summary>
+    /// <summary>The Analyse plug-in: its menu and panels, and each analysis on stand-in blocks.</summary>
     public class AnalyseTests
     {
         static PART_t[] s_ActiveParts;

@@ -14,7 +14,7 @@ using Assert = Xunit.Assert;
 
 namespace Workshop.Tests
 {
-    /// <summary>The Body Creation plug-in (013): menu and panel, and its CreateBody form's create path.</summary>
+    /// <summary>The Body Creation plug-in: menu and panel, and its CreateBody form's create path.</summary>
     public class BodyCreationTests
     {
         static Control s_SideBarControl;

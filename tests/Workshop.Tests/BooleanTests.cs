@@ -10,7 +10,7 @@ using Assert = Xunit.Assert;
 
 namespace Workshop.Tests
 {
-    /// <summary>The Boolean plug-in (014): the panel's apply path on two stand-in blocks, and its rollback.</summary>
+    /// <summary>The Boolean plug-in: the panel's apply path on two stand-in blocks, and its rollback.</summary>
     public class BooleanTests
     {
         /// <summary>Calls a private member of the panel as its Apply button does, unwrapping the reflection wrapper.</summary>

@@ -15,7 +15,7 @@ using Assert = Xunit.Assert;
 
 namespace Workshop.Tests
 {
-    /// <summary>GUI jobs of 015: the options dialog, the licence viewer, and the drawing path of a view.</summary>
+    /// <summary>GUI jobs: the options dialog, the licence viewer, and the drawing path of a view.</summary>
     public unsafe class GuiJobTests : IDisposable
     {
         readonly int m_Registered = PluginManager.CountRegisteredPlugins();

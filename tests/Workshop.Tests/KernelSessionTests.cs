@@ -11,7 +11,7 @@ using Assert = Xunit.Assert;
 
 namespace Workshop.Tests
 {
-    /// <summary>The kernel session through 005's SelraliaSession and its default frustrum (files, deltas).</summary>
+    /// <summary>The kernel session through SelraliaSession and its default frustrum (files, deltas).</summary>
     public unsafe class KernelSessionTests
     {
         static bool Exists(ENTITY_t entity)
@@ -76,7 +76,7 @@ namespace Workshop.Tests
             Assert.Equal(ERROR.code_t.no_errors, ENTITY.ask_identifier(face, &identifier));
 
             string name = TempName(".x_t");
-            byte[] key = StringUtilities.StringToByteArray(name); // as 015 passes it
+            byte[] key = StringUtilities.StringToByteArray(name); // as the GUI passes it
             PART_t part = block;
             PART.transmit_o_t transmitOptions = new PART.transmit_o_t(true);
             transmitOptions.transmit_format = transmit_format_t.PK_transmit_format_text;

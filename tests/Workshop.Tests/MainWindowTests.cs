@@ -12,7 +12,7 @@ using PluginManager = PelvaNex.Selralia.Framework.PluginManager;
 
 namespace Workshop.Tests
 {
-    /// <summary>The main window's start and end (015 with 016), and the Workshop settings behind it.</summary>
+    /// <summary>The main window's start and end (the GUI with the Settings plug-in), and the Workshop settings behind it.</summary>
     public class MainWindowTests
     {
         static MainWindowTests()

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Workshop.Tests
 {
-    /// <summary>010's translator wrappers over the stand-ins of their outside libraries.</summary>
+    /// <summary>The translator wrappers over the stand-ins of their outside libraries.</summary>
     public unsafe class TranslatorTests
     {
         [Fact]
