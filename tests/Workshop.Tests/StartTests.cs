@@ -8,6 +8,7 @@ using PelvaNex.Selralia.Framework.CommonLibraries.SelraliaSession;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Application;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Collections;
 using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Testing;
+using PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation;
 using PelvaNex.Selralia.Framework.Plugins;
 using Xunit;
 using Assert = Xunit.Assert;
@@ -116,6 +117,9 @@ namespace Workshop.Tests
             // ArrayDataView.Test shows a WinForms DataGrid bound to it: Mono's DataGrid reads the rows' reflected
             // properties from the list object itself and fails; it passes only where WinForms binds ICustomTypeDescriptor rows.
             Assert.All(results.Where(r => r.ClassName != "ArrayDataView"), r => Assert.True(r.Succeeded, r.ClassName + "." + r.TestName + ": " + r.Description));
+            // Facet's class carries no UnitTest mark, so its in-code test (both windings of one triangle) is run by name.
+            UnitTestResult facet = UnitTestManager.RunTest(typeof(Facet), typeof(Facet).GetMethod("Test"));
+            Assert.True(facet.Succeeded, facet.Description);
         }
     }
 }

@@ -552,12 +552,12 @@ namespace PelvaNex.Selralia.Framework.CommonLibraries.Utility.Visualisation
             f = new Facet(null, new Vertex[] { a, c, b }, Color.Empty, false, false);
             v = f.ClockwiseVertices;
             Testing.Assert.IsEqual<Vertex>(v[0], a);
-            Testing.Assert.IsEqual<Vertex>(v[1], c);
-            Testing.Assert.IsEqual<Vertex>(v[2], b);
-            v = f.AntiClockwiseVertices;
-            Testing.Assert.IsEqual<Vertex>(v[0], a);
             Testing.Assert.IsEqual<Vertex>(v[1], b);
             Testing.Assert.IsEqual<Vertex>(v[2], c);
+            v = f.AntiClockwiseVertices;
+            Testing.Assert.IsEqual<Vertex>(v[0], a);
+            Testing.Assert.IsEqual<Vertex>(v[1], c);
+            Testing.Assert.IsEqual<Vertex>(v[2], b);
             PolyLine[] l = f.GetFacetSides();
             Testing.Assert.IsEqual<PolyLine>(l[0], new PolyLine(null, new Vertex[] { a, c }, Color.Empty, PolyLineType.FacetEdge));
             Testing.Assert.IsEqual<PolyLine>(l[1], new PolyLine(null, new Vertex[] { c, b }, Color.Empty, PolyLineType.FacetEdge));
