@@ -75,12 +75,12 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     // Kept parallel to pickParts: index i of each list must describe the same
                     // part, because both are handed to the pick as matching arrays.
                     List<TRANSF_t> pickTransforms = new List<TRANSF_t>();
-                    // Every TRANSF created here is tracked so it can be deleted after the pick;
-                    // the view transform can appear several times in this list.
+                    // Every TRANSF created here is tracked once so it can be deleted after the pick.
                     List<TRANSF_t> transformsForDeletion = new List<TRANSF_t>();
 
                     //Get the view transformation
                     TRANSF_t viewTransform = GetViewTransform();
+                    transformsForDeletion.Add(viewTransform);
 
                     //From each part, we need to get all constituent parts (leveled if it's an assembly)
                     for (int i = 0; i < m_Parts.Count; i++)
@@ -103,7 +103,6 @@ namespace PelvaNex.Selralia.Workshop.GUI
                             // A plain body only needs the view transform, since it has no instance
                             // transform of its own.
                             pickTransforms.Add(viewTransform);
-                            transformsForDeletion.Add(viewTransform);
                         }
                         else if (partClass == CLASS_t.ASSEMBLY)
                         {
