@@ -792,8 +792,10 @@ namespace PelvaNex.Selralia.Workshop.GUI
                         levelledAssembliesToTidy.Add(unusedParts[part]);
                     }
 
+                    // An assembly still shown by another window keeps its parts, so only an
+                    // unused one is levelled.
                     ENTITY.ask_class(unusedParts[part], &partClass);
-                    if (partClass == CLASS_t.ASSEMBLY)
+                    if (partClass == CLASS_t.ASSEMBLY && !IsPartUsed(unusedParts[part]))
                     {
                         // Turn the assembly into a levelled assembly
                         error = ASSEMBLY.make_level_assembly(unusedParts[part], &levelledAssembly);
