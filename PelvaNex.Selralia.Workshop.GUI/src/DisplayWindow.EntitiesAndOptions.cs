@@ -403,8 +403,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     if ((int)entityClass == TopolClassBody || (int)entityClass == TopolClassRegion ||
                         (int)entityClass == TopolClassShell)
                     {
+                        // Each path map holding the entity has its final colour set there.
                         PathMap.SetEntityColourInPathMap(m_PathMapCollection, m_PickedEntities[pick], colour);
-                        m_PathMapCollection[pick].SetFinalColour();
                         pathMapChanged = true;
                     }
                     else if ((int)entityClass == TopolClassFace)
