@@ -787,7 +787,8 @@ namespace PelvaNex.Selralia.Workshop.GUI
                 {
                     // An unused top-level part goes into levelledAssembliesToTidy too, so it is
                     // deleted in the first loop along with the levelled copies.
-                    if (!IsPartUsed(unusedParts[part]))
+                    bool partUsed = IsPartUsed(unusedParts[part]);
+                    if (!partUsed)
                     {
                         levelledAssembliesToTidy.Add(unusedParts[part]);
                     }
@@ -795,7 +796,7 @@ namespace PelvaNex.Selralia.Workshop.GUI
                     // An assembly still shown by another window keeps its parts, so only an
                     // unused one is levelled.
                     ENTITY.ask_class(unusedParts[part], &partClass);
-                    if (partClass == CLASS_t.ASSEMBLY && !IsPartUsed(unusedParts[part]))
+                    if (partClass == CLASS_t.ASSEMBLY && !partUsed)
                     {
                         // Turn the assembly into a levelled assembly
                         error = ASSEMBLY.make_level_assembly(unusedParts[part], &levelledAssembly);
